@@ -74,4 +74,16 @@ namespace ELVELIA {
             Size = size;
         }
     }
+
+    public class PartitionInfo {
+        public string PartitionName = "";
+        public long Size = 0;
+        public string FileSystem = "";
+        public string MountPoint = "";
+
+        public PartitionInfo( string partitionName, long size ) {
+            PartitionName = partitionName;
+            Size = size;
+        }
+    }
 }

@@ -1,0 +1,61 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using ELVELIA;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ELVELIA.Tests
+{
+    /// <summary>
+    /// Starts the receiver stand-in (stubs/receiver/receiver) once per test run and points the
+    /// program's settings at it.
+    /// </summary>
+    internal static class Receiver
+    {
+        private static bool _started;
+
+        public static string RepoDir
+        {
+            get
+            {
+                foreach (object a in typeof(Receiver).Assembly.GetCustomAttributes(typeof(System.Reflection.AssemblyMetadataAttribute), false))
+                {
+                    System.Reflection.AssemblyMetadataAttribute m = (System.Reflection.AssemblyMetadataAttribute)a;
+                    if (m.Key == "RepoDir")
+                        return Path.GetFullPath(m.Value);
+                }
+                return null;
+            }
+        }
+
+        public static void Start()
+        {
+            if (!_started)
+            {
+                Run("start --apps \"" + AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "\"");
+                _started = true;
+            }
+            Common.IpAddress = "127.0.0.1";
+            Common.TelnetUsername = "root";
+            Common.TelnetPassword = "";
+            Common.FtpUsername = "root";
+            Common.FtpPassword = "";
+        }
+
+        /// <summary>Runs the stand-in's command with the given arguments and returns its output.</summary>
+        public static string Run(string args)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("/bin/bash",
+                "-c '\"$0\" \"$@\" 2>&1' \"" + Path.Combine(RepoDir, "stubs", "receiver", "receiver") + "\" " + args);
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            Process p = Process.Start(psi);
+            string output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            if (p.ExitCode != 0)
+                throw new Exception("receiver " + args + " failed: " + output);
+            return output;
+        }
+    }
+}
