@@ -16,8 +16,9 @@ namespace ELVELIA {
         protected void OnDataReceived(string dataReceived) {
             // _workingData is cleared after each successful wait, while _fullLog keeps
             // everything until ClearSessionLog.
-            _workingData += dataReceived;
+            // The log is filled first, so it holds the text a wait has just matched.
             _fullLog += dataReceived;
+            _workingData += dataReceived;
             if (DataReceived != null) {
                 DataReceived(dataReceived);
             }

@@ -18,8 +18,6 @@ namespace ELVELIA
         private string _hostname;
         private string _username;
         private string _password;
-        private int _rows = 24;
-        private int _columns = 80;
 
         public TerminalEmulator()
         {
@@ -52,22 +50,14 @@ namespace ELVELIA
 
         public int Rows
         {
-            get { return _rows; }
-            set
-            {
-                _rows = value;
-                _screen = new Screen(_rows, _columns);
-            }
+            get { return _screen.Rows; }
+            set { _screen = new Screen(value, _screen.Columns); }
         }
 
         public int Columns
         {
-            get { return _columns; }
-            set
-            {
-                _columns = value;
-                _screen = new Screen(_rows, _columns);
-            }
+            get { return _screen.Columns; }
+            set { _screen = new Screen(_screen.Rows, value); }
         }
 
         /// <summary>

@@ -33,7 +33,9 @@ namespace ELVELIA.Tests
         {
             if (!_started)
             {
-                Run("start --apps \"" + AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "\"");
+                // The payload archives go where the program looks for them: under dotnet test
+                // that is the test host's folder.
+                Run("start --apps \"" + System.Windows.Forms.Application.StartupPath + "\"");
                 _started = true;
             }
             Common.IpAddress = "127.0.0.1";
