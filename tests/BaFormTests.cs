@@ -1,0 +1,674 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using ELVELIA;
+using Xunit;
+
+namespace ELVELIA.Tests
+{
+    /// <summary>
+    /// The Barry Allen tab (BaForm) against the stand-in receiver, with a small Barry Allen
+    /// installation on its USB disk (/media/sda1/ba) made anew for each test and removed after it.
+    /// </summary>
+    public class BaFormTests : IDisposable
+    {
+        private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+        // Test data: a stand-in for Barry Allen's ba.sh that answers with the lines the program
+        // looks for. "info" prints /root/bainfo instead when that file exists.
+        private const string BaSh = @"#!/bin/sh
+V=3.0.17
+S=$(cd ""$(dirname ""$0"")"" && pwd)
+B=/media/sda1/ba
+echo ""$*"" >>/tmp/ba.log
+cd $B 2>/dev/null
+case ""$1"" in
+install) mkdir -p $B/ba/Img1/config $B/ba/Img1/data && cp -a ""$S""/. $B/ && : >$B/.baboot && echo ""Installation finished"" ;;
+info) [ -f /root/bainfo ] && exec cat /root/bainfo
+    echo ""UFS-910 Barry Allen Version $V""
+    echo ""You are booted from: Flash""
+    echo ""59% used, Total: 7122948 Used: 4196696 Free: 2627712""
+    printf 'List of Installed Images\n\n  ID    Image Name\n-----------------\n'
+    i=0; j=50
+    for d in ba/*; do
+        [ -d ""$d"" ] || continue
+        if [ -f ""$d/bootp.conf"" ]; then i=$((i + 1)); n=$i; else n=$j; j=$((j + 1)); fi
+        printf '%7d %s\n' $n ""${d#ba/}""
+    done ;;
+boot) echo ""$2"" >.baboot && echo ""Barry Allen boots $2"" ;;
+copy) mkdir -p ""ba/$3/config"" ""ba/$3/data"" && { [ ! -d ""ba/$2"" ] || cp -a ""ba/$2""/. ""ba/$3""/; } && echo Finished ;;
+backup) mkdir -p ../UFS_Images && tar czf ../UFS_Images/backup.tar.gz -C ""ba/$2"" . && echo ""Backup finished"" ;;
+deinstall) rm -rf $B && echo ""deinstall ended"" ;;
+patch) echo ""patch ended"" ;;
+extract) mkdir -p ""ba/$2"" && tar xzf ""../UFS_Images/$2.tar.gz"" -C ""ba/$2"" ;;
+imgextract) mkdir -p ""ba/$3"" && mv ""../UFS_Images/$2""/* ""ba/$3""/ ;;
+update) cp ""$S/ba.sh"" $B/ba.sh ;;
+esac
+";
+
+        private static string State
+        {
+            get { return Environment.GetEnvironmentVariable("RECEIVER_STATE") ?? "/tmp/elvelia-receiver"; }
+        }
+
+        private static string Recv(string path)
+        {
+            return Path.Combine(State, "root", path);
+        }
+
+        private readonly string _tmp = Path.Combine(Path.GetTempPath(), "t2ba");
+        private readonly byte[] _mtd7;
+        private readonly byte[] _mtd8;
+
+        public BaFormTests()
+        {
+            Receiver.Start();
+            _mtd7 = File.ReadAllBytes(Recv("dev/mtd7"));
+            _mtd8 = File.ReadAllBytes(Recv("dev/mtd8"));
+            // Primary boot environment as the stand-in starts, no 2nd bootloader environment.
+            byte[] env = File.ReadAllBytes(Path.Combine(State, "payload/btcf"));
+            using (FileStream f = new FileStream(Recv("dev/mtd7"), FileMode.Open))
+                f.Write(env, 0, env.Length);
+            File.WriteAllBytes(Recv("dev/mtd8"), Enumerable.Repeat((byte)0xff, _mtd8.Length).ToArray());
+            // Settings of the running image.
+            Directory.CreateDirectory(Recv("data/keys"));
+            Directory.CreateDirectory(Recv("data/emu"));
+            File.WriteAllText(Recv("data/keys/SoftCam.Key"), "key\n");
+            File.WriteAllText(Recv("data/emu/emu.sh"), "#!/bin/sh\n");
+
+            if (Directory.Exists(_tmp))
+                Directory.Delete(_tmp, true);
+            Directory.CreateDirectory(_tmp);
+            Directory.CreateDirectory(Recv("root/t2ba/ba/tools"));
+            File.WriteAllText(Recv("root/t2ba/ba/ba.sh"), BaSh);
+            File.Copy(Path.Combine(Receiver.RepoDir, "stubs/receiver/payload/flashhelper/fw_printenv"), Recv("root/t2ba/ba/tools/fw_printenv"), true);
+            Sh("cd /root/t2ba/ba && chmod 755 ba.sh tools/fw_printenv && ln -sf fw_printenv tools/fw_setenv && ./ba.sh install");
+        }
+
+        public void Dispose()
+        {
+            Sh("cd /; rm -rf /media/sda1/ba /media/sda1/UFS_Images /media/sda1/partfile /root/t2ba /root/bainfo /tmp/ba.log /data/keys /data/emu");
+            File.WriteAllBytes(Recv("dev/mtd7"), _mtd7);
+            File.WriteAllBytes(Recv("dev/mtd8"), _mtd8);
+            Directory.Delete(_tmp, true);
+        }
+
+        /// <summary>Runs the command on the receiver and returns its output lines.</summary>
+        private static string[] Sh(string cmd)
+        {
+            TelnetConnection tn = Common.GetTelnetConnection();
+            try
+            {
+                return Common.GetTelnetResponseFromCommand(tn, cmd);
+            }
+            finally
+            {
+                tn.Disconnect();
+            }
+        }
+
+        private static bool Exists(string path)
+        {
+            return Sh("test -e \"" + path + "\"; echo $?")[0] == "0";
+        }
+
+        /// <summary>An archive (.tar or .tar.gz by its name) of the files given as "path=content".</summary>
+        private string Archive(string name, params string[] files)
+        {
+            string dir = Path.Combine(_tmp, name + ".d");
+            foreach (string file in files)
+            {
+                string path = Path.Combine(dir, file.Split('=')[0]);
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                File.WriteAllText(path, file.Substring(file.IndexOf('=') + 1));
+            }
+            Process p = Process.Start("/bin/sh", string.Format("-c \"cd '{0}' && chmod -R 755 . && tar c{1}f '../{2}' .\"", dir, name.EndsWith(".gz") ? "z" : "", name));
+            p.WaitForExit();
+            return Path.Combine(_tmp, name);
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        private static object Get(object target, string field)
+        {
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(field, Any);
+                if (f != null)
+                    return f.GetValue(target);
+            }
+            return null;
+        }
+
+        private static BaForm Open()
+        {
+            BaForm frm = new BaForm();
+            frm.Show();
+            return frm;
+        }
+
+        private static string Text(BaForm frm, string label)
+        {
+            return Find<Control>(frm, label).Text;
+        }
+
+        private static ListView Images(BaForm frm)
+        {
+            return Find<ListView>(frm, "lvBoxImages");
+        }
+
+        private static string[] Names(BaForm frm)
+        {
+            return Images(frm).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+        }
+
+        private static void Select(BaForm frm, string name)
+        {
+            foreach (ListViewItem item in Images(frm).Items)
+                item.Selected = item.Text == name;
+        }
+
+        private static ToolStripMenuItem Menu(BaForm frm, string name)
+        {
+            return (ToolStripMenuItem)Get(frm, name);
+        }
+
+        /// <summary>
+        /// Runs act while a timer answers the modal dialogs it opens, in turn from answers: a
+        /// message box (its text is noted) gets the button with the answer's text, an InputForm
+        /// the answer as text and OK, a file dialog the answer as file name and Open/Save (null:
+        /// Cancel); an Action&lt;Form&gt; handles and closes any dialog itself. All answers must
+        /// be used. Returns the message box texts.
+        /// </summary>
+        private static List<string> Modal(Action act, params object[] answers)
+        {
+            List<string> boxes = new List<string>();
+            Queue<object> queue = new Queue<object>(answers);
+            Exception error = null;
+            Timer t = new Timer();
+            t.Interval = 100;
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (!f.Modal || !f.Visible)
+                        continue;
+                    object answer = queue.Count > 0 ? queue.Dequeue() : null;
+                    string text = answer as string;
+                    if (answer is Action<Form>)
+                    {
+                        try
+                        {
+                            ((Action<Form>)answer)(f);
+                        }
+                        catch (Exception e)
+                        {
+                            error = error ?? e;
+                            f.Close();
+                        }
+                    }
+                    else if (f is InputForm)
+                    {
+                        Find<TextBox>(f, "txtInput").Text = text;
+                        Find<Button>(f, text == null ? "btnCancel" : "btnOk").PerformClick();
+                    }
+                    else if (f.GetType().Name == "DialogForm")
+                    {
+                        object dlg = Get(f, "owner");
+                        ((ComboBox)Get(dlg, "fileNameComboBox")).Text = text;
+                        ((Button)Get(dlg, text == null ? "cancelButton" : "openSaveButton")).PerformClick();
+                    }
+                    else if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        boxes.Add((string)Get(f, "msgbox_text"));
+                        Button b = f.Controls.OfType<Button>().FirstOrDefault(x => text == null || x.Text.Replace("&", "") == text);
+                        b.PerformClick();
+                    }
+                    else
+                        f.Close();
+                    break;
+                }
+            };
+            t.Start();
+            try
+            {
+                act();
+            }
+            finally
+            {
+                t.Stop();
+                t.Dispose();
+            }
+            if (error != null)
+                throw error;
+            Assert.Empty(queue);
+            return boxes;
+        }
+
+        /// <summary>The text a TextForm shows, then closes it.</summary>
+        private static Action<Form> ReadText(List<string> shown)
+        {
+            return f =>
+            {
+                shown.Add(string.Join("\n", ((TextEditForm)f).EditorLines));
+                f.Close();
+            };
+        }
+
+        private static void Click(BaForm frm, string button)
+        {
+            Find<Button>(frm, button).PerformClick();
+        }
+
+        [Fact]
+        public void LoadShowsBaStateAndImageList()
+        {
+            using (BaForm frm = Open())
+            {
+                Assert.Equal("UFS-910 Barry Allen Version 3.0.17 - /dev/sda1 - /media/sda1", Text(frm, "lblBaVersion"));
+                Assert.Equal("Flash", Text(frm, "lblBootedImage"));
+                Assert.Equal("6956 MB", Text(frm, "lblBaBytesTotal"));
+                Assert.Equal("2566 MB", Text(frm, "lblBaBytesFree"));
+                Assert.Equal("Nicht installiert", Text(frm, "lblBootmenuInstalled"));
+                Assert.Equal(new[] { "Flash", "Img1" }, Names(frm));
+                // An empty .baboot: the booted image is the one booted next.
+                Assert.True(Images(frm).Items[0].Font.Bold);
+                Assert.False(Images(frm).Items[1].Font.Bold);
+                Assert.True(Find<Button>(frm, "btnBaUpdate").Enabled);
+                Assert.False(Find<Label>(frm, "lblFlashNotice").Visible);
+            }
+        }
+
+        [Fact]
+        public void InfoParsingTakesColumnsAndLineOffsets()
+        {
+            // Booted from a partition image; no size line; the list ends at the second rule.
+            File.WriteAllText(Recv("root/bainfo"), "UFS-910 Barry Allen Version 3.0.9\nYou are booted from: Part One\n"
+                + "List of Installed Images\n\n  ID    Image Name\n-----------------\n     50 Flashcopy\n      1 Part One\n"
+                + "-----------------\n     51 NoImage\n");
+            Sh("echo Flashcopy >/media/sda1/ba/.baboot");
+            using (BaForm frm = Open())
+            {
+                Assert.Equal("UFS-910 Barry Allen Version 3.0.9 - /dev/sda1 - /media/sda1", Text(frm, "lblBaVersion"));
+                Assert.Equal("Part One", Text(frm, "lblBootedImage"));
+                Assert.Equal("-", Text(frm, "lblBaBytesTotal"));
+                Assert.Equal("-", Text(frm, "lblBaBytesFree"));
+                // The list is sorted. IDs from 50 are flash images, lower ones partition images
+                // (with their device); the booted one is added.
+                Assert.Equal(new[] { "Flash", "Flashcopy", "Part One", "Part One" }, Names(frm));
+                ListViewItem[] items = Images(frm).Items.Cast<ListViewItem>().ToArray();
+                Assert.Equal(new[] { 0, 0, 1, 10 }, items.Select(i => i.ImageIndex).OrderBy(i => i));
+                Assert.Equal(0, items[1].ImageIndex);
+                Assert.Equal(" ()", items.First(i => i.ImageIndex == 10).SubItems[1].Text);
+                Assert.True(items[1].Font.Bold);
+                Assert.False(items[0].Font.Bold);
+                // Not booted from flash: BA jobs off, flash notice shown, a Flashcopy exists.
+                Assert.True(Find<Label>(frm, "lblFlashNotice").Visible);
+                Assert.False(Find<Button>(frm, "btnBaUpdate").Enabled);
+                Assert.False(Menu(frm, "mnuImageFlashcopy").Enabled);
+            }
+        }
+
+        [Fact]
+        public void Bl2StatusFollowsTheEnvironments()
+        {
+            using (BaForm frm = Open())
+            {
+                // No 2nd bootloader environment.
+                Assert.Equal("Not installed", Text(frm, "lblBl2Active"));
+                Assert.False(Find<Button>(frm, "btnBaBl2Active").Enabled);
+                Assert.False(Find<Button>(frm, "btnBaBl2Inactive").Enabled);
+
+                File.Copy(Path.Combine(State, "payload/bl2/bl2.cfg"), Recv("dev/mtd8"), true);
+                Sh("echo '/dev/mtd7 0 0x10000 0x20000' >/tmp/fw_env.config; /media/sda1/ba/tools/fw_setenv bootcmd nand boot");
+                Click(frm, "btnBaRefresh");
+                Assert.Equal("Unknown status", Text(frm, "lblBl2Active"));
+                Assert.True(Find<Button>(frm, "btnBaBl2Active").Enabled);
+                Assert.True(Find<Button>(frm, "btnBaBl2Inactive").Enabled);
+
+                // BA gone from the disk.
+                Sh("rm -rf /media/sda1/ba");
+                Click(frm, "btnBaRefresh");
+                Assert.Equal(1, Get(frm, "_bl2Status"));
+                Assert.False(Find<Button>(frm, "btnBaBl2Active").Enabled);
+                Assert.False(Find<Button>(frm, "btnBaBl2Inactive").Enabled);
+            }
+        }
+
+        [Fact]
+        public void Bl2SwitchesOnAndOff()
+        {
+            File.Copy(Path.Combine(State, "payload/bl2/bl2.cfg"), Recv("dev/mtd8"), true);
+            Sh("echo '/dev/mtd7 0 0x10000 0x20000' >/tmp/fw_env.config; /media/sda1/ba/tools/fw_setenv ba2cmd run x");
+            using (BaForm frm = Open())
+            {
+                Assert.Equal("Not active", Text(frm, "lblBl2Active"));
+                List<string> boxes = Modal(() => Click(frm, "btnBaBl2Active"), "OK");
+                Assert.StartsWith("IMPORTANT NOTICE!", boxes[0]);
+                Assert.Equal("Active", Text(frm, "lblBl2Active"));
+                string env = File.ReadAllText(Recv("dev/mtd7"));
+                Assert.Contains("bootcmd=run ba2cmd; bootm a0040000\0", env);
+
+                Assert.Empty(Modal(() => Click(frm, "btnBaBl2Inactive")));
+                Assert.Equal("Not active", Text(frm, "lblBl2Active"));
+                env = File.ReadAllText(Recv("dev/mtd7"));
+                Assert.Contains("\0bootcmd=bootm a0040000\0", env);
+                Assert.DoesNotContain("ba2cmd=", env);
+            }
+        }
+
+        [Fact]
+        public void ServerListDownloadsAndInstallsImage()
+        {
+            string saved = Common.ServerUrl;
+            string dir = Path.Combine(_tmp, "srv");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "indexba.txt"), "SrvImg.tar.gz\r\n");
+            File.Move(Archive("SrvImg.tar.gz", "config/x=1", "data/srvfile=1"), Path.Combine(dir, "SrvImg.tar.gz"));
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            ProcessStartInfo psi = new ProcessStartInfo("/usr/bin/python3", "-m http.server " + port + " --bind 127.0.0.1 --directory " + dir);
+            psi.UseShellExecute = false;
+            psi.RedirectStandardError = psi.RedirectStandardOutput = true;
+            Process server = Process.Start(psi);
+            string local = Path.Combine(Application.StartupPath, "Downloaded Images", "SrvImg.tar.gz");
+            try
+            {
+                for (int i = 0; i < 50; i++)
+                {
+                    try
+                    {
+                        new TcpClient("127.0.0.1", port).Close();
+                        break;
+                    }
+                    catch (SocketException)
+                    {
+                        System.Threading.Thread.Sleep(100);
+                    }
+                }
+                Common.ServerUrl = "http://127.0.0.1:" + port;
+                using (BaForm frm = Open())
+                {
+                    ListView srv = Find<ListView>(frm, "lvServerImages");
+                    Assert.Equal(new[] { "SrvImg.tar.gz" }, srv.Items.Cast<ListViewItem>().Select(i => i.Text));
+                    srv.Items[0].Selected = true;
+                    Modal(() => Click(frm, "btnBaSrvInstall"), "SrvImg", "No");
+                    Assert.True(File.Exists(local));
+                    Assert.Contains("SrvImg", Names(frm));
+                    Assert.True(Exists("/media/sda1/ba/ba/SrvImg/data/srvfile"));
+                    Assert.False(Exists("/media/sda1/UFS_Images/SrvImg.tar.gz"));
+                }
+            }
+            finally
+            {
+                Common.ServerUrl = saved;
+                server.Kill();
+                Directory.Delete(Path.GetDirectoryName(local), true);
+            }
+        }
+
+        [Fact]
+        public void NewBaImageTakesTheCurrentSettings()
+        {
+            string file = Archive("New Img.tar.gz", "config/x=1", "data/imgfile=1");
+            using (BaForm frm = Open())
+            {
+                string proposed = null;
+                Modal(() => Menu(frm, "mnuImageNewBAImage").PerformClick(), file,
+                    (Action<Form>)(f => { proposed = Find<TextBox>(f, "txtInput").Text; Find<Button>(f, "btnOk").PerformClick(); }), "Yes");
+                Assert.Equal("New_Img", proposed);
+                Assert.Contains("New_Img", Names(frm));
+                Assert.True(Exists("/media/sda1/ba/ba/New_Img/data/imgfile"));
+                Assert.True(Exists("/media/sda1/ba/ba/New_Img/data/keys/SoftCam.Key"));
+                Assert.True(Exists("/media/sda1/ba/ba/New_Img/data/emu"));
+                Assert.False(Exists("/media/sda1/ba/ba/New_Img/data/emu/emu.sh"));
+                Assert.False(Exists("/media/sda1/ba/ba/New_Img/config/start.sh"));
+            }
+        }
+
+        [Fact]
+        public void NewFlashImageIsUploadedAndExtracted()
+        {
+            string file = Path.Combine(_tmp, "kernel.img");
+            File.WriteAllText(file, "kernel");
+            using (BaForm frm = Open())
+            {
+                Modal(() => Menu(frm, "mnuImageNewFlashImage").PerformClick(), file, "FlashImg", "No");
+                Assert.Contains("FlashImg", Names(frm));
+                Assert.True(Exists("/media/sda1/ba/ba/FlashImg/kernel.img"));
+                Assert.False(Exists("/media/sda1/UFS_Images/imgtemp"));
+            }
+        }
+
+        [Fact]
+        public void NewPartitionImageIsUnpackedAndConfigured()
+        {
+            string file = Archive("part.tar", "partfile=1");
+            using (BaForm frm = Open())
+            {
+                Modal(() => Menu(frm, "mnuImageNewPartitionImage").PerformClick(), file, (Action<Form>)(f =>
+                {
+                    Assert.Equal("part", Find<TextBox>(f, "txtName").Text);
+                    Find<TextBox>(f, "txtName").Text = "Part Img";
+                    Find<ComboBox>(f, "cboBlUsbDevice").Text = "/dev/sda1";
+                    Find<Button>(f, "btnOk").PerformClick();
+                }));
+                Assert.True(Exists("/media/sda1/partfile"));
+                Assert.False(Exists("/media/sda1/UFS_Images/part.tar"));
+                ListViewItem item = Images(frm).Items.Cast<ListViewItem>().First(i => i.Text == "Part_Img");
+                Assert.Equal("/dev/sda1 (0:1)", item.SubItems[1].Text);
+            }
+        }
+
+        [Fact]
+        public void EditingPartitionConfigRoundTrips()
+        {
+            Sh("mkdir /media/sda1/ba/ba/Part1 && echo BADEVICE=/dev/sda1 >/media/sda1/ba/ba/Part1/bootp.conf");
+            using (BaForm frm = Open())
+            {
+                Select(frm, "Part1");
+                MethodInfo activate = typeof(ListView).GetMethod("OnItemActivate", Any);
+                string[] shown = null;
+                Modal(() => activate.Invoke(Images(frm), new object[] { EventArgs.Empty }), (Action<Form>)(f =>
+                {
+                    Assert.Equal("/dev/sda1", Find<ComboBox>(f, "cboBlUsbDevice").Text);
+                    Assert.False(Find<TextBox>(f, "txtName").Enabled);
+                    Find<ComboBox>(f, "cboBlUsbDevice").Text = "/dev/sdb3";
+                    Find<CheckBox>(f, "chkAssignDevice").Checked = true;
+                    Find<ComboBox>(f, "cboMountDifferent").SelectedIndex = 2;
+                    Find<TextBox>(f, "txtReceiverIp").Text = "10.0.0.5";
+                    Find<TextBox>(f, "txtGateway").Text = "10.0.0.1";
+                    Find<TextBox>(f, "txtServerIp").Text = "10.0.0.2";
+                    Find<Button>(f, "btnOk").PerformClick();
+                }));
+                string[] cfg = Sh("cat /media/sda1/ba/ba/Part1/bootp.conf");
+                Assert.Equal(new[] { "ASSIGNUSBDEVICES=y", "MOUNTDIFFERENT=2", "BADEVICE=/dev/sdb3", "BADEVID=1:3", "IPADDR=10.0.0.5", "SERVERIP=10.0.0.2", "GATEWAY=10.0.0.1" }, cfg.Take(7));
+                Assert.Equal("BOOTCMD=usb reset;usb reset;ext2load usb $badevid a5000000 boot/uImage;bootm a5000000", cfg[8]);
+
+                // Read back as written.
+                Modal(() => activate.Invoke(Images(frm), new object[] { EventArgs.Empty }), (Action<Form>)(f =>
+                {
+                    shown = new[] { Find<ComboBox>(f, "cboBlUsbDevice").Text, Find<CheckBox>(f, "chkAssignDevice").Checked.ToString(),
+                        Find<ComboBox>(f, "cboMountDifferent").SelectedIndex.ToString(), Find<TextBox>(f, "txtReceiverIp").Text,
+                        Find<TextBox>(f, "txtGateway").Text, Find<TextBox>(f, "txtServerIp").Text };
+                    Find<Button>(f, "btnCancel").PerformClick();
+                }));
+                Assert.Equal(new[] { "/dev/sdb3", "True", "2", "10.0.0.5", "10.0.0.1", "10.0.0.2" }, shown);
+            }
+        }
+
+        [Fact]
+        public void UpdateInstallsTheNewBaVersion()
+        {
+            string file = Archive("upd.tar.gz", "ba/ba.sh=" + BaSh.Replace("V=3.0.17", "V=3.1.0"));
+            using (BaForm frm = Open())
+            {
+                Modal(() => Click(frm, "btnBaUpdate"), file);
+                Assert.StartsWith("UFS-910 Barry Allen Version 3.1.0 ", Text(frm, "lblBaVersion"));
+            }
+        }
+
+        /// <summary>Patch and uninstall take the same path with another ba.sh command.</summary>
+        [Fact]
+        public void PatchAndUninstallReportTheResult()
+        {
+            using (BaForm frm = Open())
+            {
+                Assert.Equal(new[] { "Der Receiver wurde für Barry Allen gepatched!" }, Modal(() => Click(frm, "btnBaPatch"), "OK"));
+                Assert.Equal(new[] { "Barry Allen wurde vom Receiver entfernt!" }, Modal(() => Click(frm, "btnBaUnInstall"), "OK"));
+                Assert.False(Exists("/media/sda1/ba"));
+                Assert.Equal(new[] { "Patchen fehlgeschlagen!" }, Modal(() => Click(frm, "btnBaPatch"), "OK"));
+            }
+        }
+
+        [Fact]
+        public void BootmenuIsInstalled()
+        {
+            string file = Archive("boot.tar.gz", "baboot/bootinstall.sh=#!/bin/sh\nmkdir /media/sda1/ba/baboot && echo 'install endet'\n");
+            using (BaForm frm = Open())
+            {
+                Assert.Equal(new[] { "Das Bootmenü wurde installiert!" }, Modal(() => Click(frm, "btnBaBootmenu"), file, "OK"));
+                Assert.Equal("Installiert", Text(frm, "lblBootmenuInstalled"));
+            }
+        }
+
+        [Fact]
+        public void LogsShowTheSessionAndTheBaLog()
+        {
+            using (BaForm frm = Open())
+            {
+                List<string> shown = new List<string>();
+                Modal(() => Click(frm, "btnShowLog"), ReadText(shown));
+                Modal(() => Click(frm, "btnShowBaLog"), ReadText(shown));
+                Assert.Contains("UFS-910 Barry Allen Version 3.0.17", shown[0]);
+                Assert.Equal("install\ninfo", shown[1]);
+            }
+        }
+
+        [Fact]
+        public void ActivatedImageIsBootedNext()
+        {
+            using (BaForm frm = Open())
+            {
+                Select(frm, "Img1");
+                List<string> boxes = Modal(() => Menu(frm, "mnuImageActivate").PerformClick(), "OK");
+                Assert.Equal(new[] { "Das gewählte Image wird beim nächsten Start des Receivers verwendet!" }, boxes);
+                Assert.True(Images(frm).Items.Cast<ListViewItem>().First(i => i.Text == "Img1").Font.Bold);
+                Assert.False(Images(frm).Items[0].Font.Bold);
+            }
+        }
+
+        [Fact]
+        public void RenameTakesACleanedName()
+        {
+            using (BaForm frm = Open())
+            {
+                Select(frm, "Img1");
+                Modal(() => Menu(frm, "mnuImageRename").PerformClick(), " My 'Img;$ ");
+                Assert.Equal(new[] { "Flash", "My_Img" }, Names(frm));
+            }
+        }
+
+        [Fact]
+        public void DeleteRemovesOnlyWhenConfirmed()
+        {
+            using (BaForm frm = Open())
+            {
+                Select(frm, "Img1");
+                Modal(() => Menu(frm, "mnuImageDelete").PerformClick(), "No");
+                Assert.True(Exists("/media/sda1/ba/ba/Img1"));
+                Modal(() => Menu(frm, "mnuImageDelete").PerformClick(), "Yes");
+                Assert.Equal(new[] { "Flash" }, Names(frm));
+                Assert.False(Exists("/media/sda1/ba/ba/Img1"));
+            }
+        }
+
+        [Fact]
+        public void CopyOfFlashImageIsListed()
+        {
+            using (BaForm frm = Open())
+            {
+                Select(frm, "Img1");
+                string proposed = null;
+                Modal(() => Menu(frm, "mnuImageCopy").PerformClick(), (Action<Form>)(f =>
+                {
+                    proposed = Find<TextBox>(f, "txtInput").Text;
+                    Find<Button>(f, "btnOk").PerformClick();
+                }));
+                Assert.Equal("Img1_Backup", proposed);
+                Assert.Equal(new[] { "Flash", "Img1", "Img1_Backup" }, Names(frm));
+            }
+        }
+
+        [Fact]
+        public void BackupOfImageIsDownloaded()
+        {
+            string file = Path.Combine(_tmp, "img1.tar.gz");
+            using (BaForm frm = Open())
+            {
+                Select(frm, "Img1");
+                Assert.Empty(Modal(() => Menu(frm, "mnuImageBackup").PerformClick(), file));
+                byte[] data = File.ReadAllBytes(file);
+                Assert.Equal(new byte[] { 0x1f, 0x8b }, data.Take(2));
+                Assert.False(Exists("/media/sda1/UFS_Images/backup.tar.gz"));
+            }
+        }
+
+        [Fact]
+        public void SettingsCopyGoesToTheChosenImage()
+        {
+            using (BaForm frm = Open())
+            {
+                Select(frm, "Flash");
+                Modal(() => Menu(frm, "mnuImageSettingsCopy").PerformClick(), (Action<Form>)(f =>
+                {
+                    Assert.Equal(new[] { "Img1" }, Find<ComboBox>(f, "cboTargetImage").Items.Cast<string>());
+                    Find<Button>(f, "btnOk").PerformClick();
+                }));
+                Assert.True(Exists("/media/sda1/ba/ba/Img1/data/keys/SoftCam.Key"));
+                Assert.True(Exists("/media/sda1/ba/ba/Img1/config"));
+                Assert.False(Exists("/media/sda1/ba/ba/Img1/config/bainit"));
+            }
+        }
+
+        /// <summary>Settings backup and restore, as a round trip from flash into an image.</summary>
+        [Fact]
+        public void SettingsBackupRestoresIntoAnotherImage()
+        {
+            string file = Path.Combine(_tmp, "flash.sbk");
+            using (BaForm frm = Open())
+            {
+                Select(frm, "Flash");
+                Assert.Empty(Modal(() => Menu(frm, "mnuImageSettingsBackup").PerformClick(), file));
+                Assert.True(File.Exists(file));
+                Select(frm, "Img1");
+                Assert.Empty(Modal(() => Menu(frm, "mnuImageSettingsRestore").PerformClick(), file));
+                Assert.True(Exists("/media/sda1/ba/ba/Img1/data/keys/SoftCam.Key"));
+                Assert.False(Exists("/media/sda1/ba/ba/Img1/data/emu/emu.sh"));
+            }
+        }
+
+        [Fact]
+        public void FlashcopyIsMadeOnce()
+        {
+            using (BaForm frm = Open())
+            {
+                Assert.True(Menu(frm, "mnuImageFlashcopy").Enabled);
+                Assert.Empty(Modal(() => Menu(frm, "mnuImageFlashcopy").PerformClick()));
+                Assert.Contains("Flashcopy", Names(frm));
+                Assert.False(Menu(frm, "mnuImageFlashcopy").Enabled);
+            }
+        }
+    }
+}
