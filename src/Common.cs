@@ -326,10 +326,12 @@ namespace ELVELIA
 
         /// <summary>
         /// The receiver goes down at once, so no prompt is waited for; the caller disconnects.
+        /// The pause lets the shell take the line first: a hang-up before that ends it unread.
         /// </summary>
         public static void RebootReceiver(TelnetConnection tn)
         {
             tn.SendMessage("reboot");
+            System.Threading.Thread.Sleep(1000);
         }
 
         public static bool TelnetFileExists(TelnetConnection tn, string path)

@@ -860,6 +860,8 @@ namespace ELVELIA
             // also runs after a reboot.
             string cmd = "/data/bin/proftpd -c /data/bin/proftpd.conf &";
             tn.SendAndWait(cmd, "[ELVELIA] # ");
+            // The server starts in the background: a moment for it to open its port.
+            System.Threading.Thread.Sleep(1000);
 
             // Testing if FTP-Server is running
             FtpConnection ftp = Common.GetFtpConnection();

@@ -1,0 +1,478 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using ELVELIA;
+using Xunit;
+
+namespace ELVELIA.Tests
+{
+    public class MainFormTests
+    {
+        private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
+
+        private static string Dir { get { return Application.StartupPath; } }
+
+        private static string RecvRoot
+        {
+            get { return Path.Combine(Environment.GetEnvironmentVariable("RECEIVER_STATE") ?? "/tmp/elvelia-receiver", "root"); }
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        private static object Call(object target, string method, params object[] args)
+        {
+            Type t = target as Type ?? target.GetType();
+            return t.GetMethod(method, Any).Invoke(target is Type ? null : target, args);
+        }
+
+        private static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, Any).GetValue(target);
+        }
+
+        /// <summary>
+        /// Runs act while a timer answers its dialogs in turn from answers: an InputForm gets the
+        /// text and OK, others the button of that text (first for null). Returns the message
+        /// boxes seen as "caption: text".
+        /// </summary>
+        private static List<string> Answer(Action act, params string[] answers)
+        {
+            List<string> boxes = new List<string>();
+            Queue<string> queue = new Queue<string>(answers);
+            Timer t = new Timer();
+            t.Interval = 200;
+            t.Tick += delegate
+            {
+                // The newest dialog is the one waiting for an answer.
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
+                if (f != null)
+                {
+                    string answer = queue.Count > 0 ? queue.Dequeue() : null;
+                    if (f is InputForm)
+                    {
+                        Find<TextBox>(f, "txtInput").Text = answer;
+                        Find<Button>(f, "btnOk").PerformClick();
+                    }
+                    else
+                    {
+                        if (f.GetType().Name == "MessageBoxForm")
+                            boxes.Add(f.Text + ": " + Field(f, "msgbox_text"));
+                        Button b = AllButtons(f).FirstOrDefault(x => answer == null || x.Text == answer);
+                        if (b != null)
+                            b.PerformClick();
+                        else
+                            f.Close();
+                    }
+                }
+            };
+            t.Start();
+            try
+            {
+                act();
+            }
+            finally
+            {
+                t.Stop();
+                t.Dispose();
+            }
+            return boxes;
+        }
+
+        private static IEnumerable<Button> AllButtons(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                if (child is Button)
+                    yield return (Button)child;
+                foreach (Button b in AllButtons(child))
+                    yield return b;
+            }
+        }
+
+        /// <summary>The main window as the program opens it, against the stand-in.</summary>
+        private static MainForm OpenMain()
+        {
+            Receiver.Start();
+            MainForm frm = new MainForm();
+            frm.Show();
+            return frm;
+        }
+
+        private static void Click(MainForm frm, string button)
+        {
+            Find<Button>(frm, button).PerformClick();
+        }
+
+        /// <summary>The stand-in started anew with options, e.g. "--no-ftp"; "" for the usual one.</summary>
+        private static void Restart(string options)
+        {
+            Receiver.Run("stop");
+            Receiver.Run("start " + options + " --apps \"" + Dir + "\"");
+            Receiver.Start();
+        }
+
+        [Fact]
+        public void StartOpensEightTabsWithTheSavedLayoutAndWritesTheLog()
+        {
+            Common.MainFormMax = false;
+            Common.MainFormLeft = 40;
+            Common.MainFormTop = 30;
+            Common.MainFormWidth = 900;
+            Common.MainFormHeight = 650;
+            using (MainForm frm = OpenMain())
+            {
+                TabControl tabs = Find<TabControl>(frm, "tabControl1");
+                Assert.Equal(8, tabs.TabPages.Count);
+                Assert.Equal(new Rectangle(40, 30, 900, 650), frm.Bounds);
+                // Each tab form is hosted in its page and fills it.
+                foreach (string tab in new[] { "tabBA", "tabFlash", "tabFTP", "tabTelnet", "tabSysInfo", "tabExperts" })
+                {
+                    TabPage page = Find<TabPage>(frm, tab);
+                    Form hosted = page.Controls.OfType<Form>().Single();
+                    Assert.Equal(page.Width, hosted.Width);
+                }
+            }
+            string log = File.ReadAllText(Path.Combine(Dir, "ELVELIA.log"));
+            Assert.Contains("MAIN: App starting", log);
+            Assert.Contains("MAIN: Initial Resize", log);
+        }
+
+        [Fact]
+        public void SettingsEditedInTheTabAreBackAfterARestart()
+        {
+            string ini = Path.Combine(Dir, "ELVELIA.ini");
+            try
+            {
+                using (MainForm frm = OpenMain())
+                {
+                    Find<TextBox>(frm, "txtGateway").Text = " 127.0.0.254 ";
+                    Find<TextBox>(frm, "txtTelnetF3").Text = " ls -l";
+                    // Leaving the field, as the focus moving on does.
+                    Call(Find<TextBox>(frm, "txtTelnetF3"), "OnLeave", EventArgs.Empty);
+                    frm.SetBounds(50, 60, 820, 640);
+                    frm.Close();
+                }
+                Assert.Contains("MainFormWidth=\"820\"", File.ReadAllText(ini));
+
+                Common.Gateway = Common.TelnetFKeys[2] = "";
+                Call(typeof(Common), "LoadSettings");
+                using (MainForm frm = OpenMain())
+                {
+                    Assert.Equal("127.0.0.254", Find<TextBox>(frm, "txtGateway").Text);
+                    Assert.Equal(" ls -l", Find<TextBox>(frm, "txtTelnetF3").Text);
+                    Assert.Equal(new Rectangle(50, 60, 820, 640), frm.Bounds);
+                }
+            }
+            finally
+            {
+                File.Delete(ini);
+                Call(typeof(Common), "LoadSettings");
+                Receiver.Start();
+            }
+        }
+
+        [Fact]
+        public void ConnectionTestReportsAllFourChecks()
+        {
+            using (MainForm frm = OpenMain())
+            {
+                List<string> boxes = Answer(() => Click(frm, "btnCheckConnection"));
+                Assert.Equal(new[] { "Netzwerktest: Ergebnisse der Netzwerkprüfung:\n\nPing zum Receiver:\tOK\n" +
+                    "Telnet Connect:\tOK\nFTP Connect:\tOK\nFTP Login:\tOK" }, boxes);
+            }
+        }
+
+        [Fact]
+        public void RebootRestartsTheReceiver()
+        {
+            using (MainForm frm = OpenMain())
+            {
+                TelnetConnection tn = Common.GetTelnetConnection();
+                tn.SendAndWait("touch /tmp/t1-before-reboot", "[ELVELIA] # ");
+                tn.Disconnect();
+                Click(frm, "btnReboot");
+            }
+            // Back on its port with a fresh /tmp.
+            bool rebooted = false;
+            for (int i = 0; i < 60 && !rebooted; i++)
+            {
+                System.Threading.Thread.Sleep(300);
+                try
+                {
+                    using (new TcpClient("127.0.0.1", 23)) { }
+                }
+                catch (SocketException)
+                {
+                    continue;
+                }
+                TelnetConnection tn = Common.GetTelnetConnection();
+                rebooted = !Common.TelnetFileExists(tn, "/tmp/t1-before-reboot");
+                tn.Disconnect();
+            }
+            Assert.True(rebooted);
+        }
+
+        [Fact]
+        public void LanguageBoxRelabelsTheTabsFormsAndBack()
+        {
+            // The language files belong beside the program, here the test host.
+            List<string> copied = new List<string>();
+            foreach (string name in new[] { "Lng_Deutsch.ini", "Lng_English.ini" })
+            {
+                if (!File.Exists(Path.Combine(Dir, name)))
+                {
+                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name), Path.Combine(Dir, name));
+                    copied.Add(Path.Combine(Dir, name));
+                }
+            }
+            try
+            {
+                using (MainForm frm = OpenMain())
+                {
+                    ComboBox cbo = Find<ComboBox>(frm, "cboLanguage");
+                    cbo.SelectedItem = "English";
+                    Assert.Equal("Settings", Find<TabPage>(frm, "tabConfig").Text);
+                    Assert.Equal("      Refresh", Find<Button>(frm, "btnBaRefresh").Text);
+                    Assert.Equal("Flash!", Find<Button>(frm, "btnDoFlash").Text);
+                    Assert.Equal("Mounted devices", Find<GroupBox>(frm, "grpMountedDevs").Text);
+                    Assert.Equal("Mount", Find<Button>(frm, "btnMount").Text);
+
+                    cbo.SelectedItem = "Deutsch";
+                    Assert.Equal("Einstellungen", Find<TabPage>(frm, "tabConfig").Text);
+                    Assert.Equal("Mounten", Find<Button>(frm, "btnMount").Text);
+                }
+            }
+            finally
+            {
+                Common.Language = "Deutsch";
+                Common.LoadLanguage();
+                foreach (string lng in copied)
+                    File.Delete(lng);
+            }
+        }
+
+        [Fact]
+        public void CtrlF11WritesABootConfigImageForTheMac()
+        {
+            string img = Path.Combine(Dir, "btcf.img");
+            byte[] data;
+            using (MainForm frm = new MainForm())
+            {
+                List<string> boxes = Answer(() => Call(frm, "MainForm_KeyDown", frm, new KeyEventArgs(Keys.Control | Keys.F11)),
+                    "00:1d:ec:12:34:56");
+                Assert.Equal(new[] { "Bootloaderconfig: btcf.img created!" }, boxes);
+                data = File.ReadAllBytes(img);
+                File.Delete(img);
+
+                // BinToImage: "MARU", the date, the 4-char name; the data; the CRC of the data.
+                Assert.Equal(16 + 0x10000 + 4, data.Length);
+                Assert.Equal("MARU" + DateTime.Today.ToString("yyyyMMdd") + "btcf", Encoding.ASCII.GetString(data, 0, 16));
+                byte[] part = new byte[0x10000];
+                Array.Copy(data, 16, part, 0, part.Length);
+                Assert.Equal(Common.CalculateCRC(part), BitConverter.ToUInt32(data, 16 + 0x10000));
+                // The partition: the CRC of the environment, then the environment.
+                Assert.Equal(Common.CalculateCRC(data.Skip(20).Take(0x10000 - 4).ToArray()), BitConverter.ToUInt32(data, 16));
+                string[] cfg = (string[])Call(frm, "GetBlConfig", part);
+                Assert.Equal("boot_param_version=9\n", cfg[0]);
+                Assert.Contains("ethaddr=00:1d:ec:12:34:56", cfg);
+            }
+        }
+
+        [Fact]
+        public void BlConfigIsEmptyWithoutTwoZerosAfterTheCrc()
+        {
+            using (MainForm frm = new MainForm())
+            {
+                Func<string, string[]> cfg = text => (string[])Call(frm, "GetBlConfig", Encoding.ASCII.GetBytes(text));
+                Assert.Equal(new[] { "" }, cfg("CRC\0\0"));
+                Assert.Equal(new[] { "" }, cfg("CRC!a=1\0"));
+                Assert.Equal(new[] { "a=1", "b=2" }, cfg("CRC!a=1\0b=2\0\0"));
+            }
+        }
+
+        [Fact]
+        public void InstallFtpServerStartsItAndAddsItToStartSh()
+        {
+            Restart("--no-ftp");
+            List<string> boxes;
+            MainForm main = null;
+            // The FTP tab cannot connect yet.
+            Answer(() => main = OpenMain());
+            using (MainForm frm = main)
+            {
+                boxes = Answer(() => Click(frm, "btnInstallFtp"));
+            }
+            Assert.Equal(new[] { "FTP-Server: FTP server was succesfully installed." }, boxes);
+            Assert.Contains("lircd &\n\n# FTP Server\n/data/bin/proftpd -c /data/bin/proftpd.conf &\n",
+                File.ReadAllText(Path.Combine(RecvRoot, "config/start.sh")));
+            FtpConnection ftp = Common.GetFtpConnection();
+            Assert.NotNull(ftp);
+            ftp.Close();
+        }
+
+        [Fact]
+        public void Install2ndBootloaderFlashesBothPartitions()
+        {
+            string mtd8 = Path.Combine(RecvRoot, "dev/mtd8"), mtd9 = Path.Combine(RecvRoot, "dev/mtd9");
+            using (MainForm frm = OpenMain())
+            {
+                byte[] cfg = File.ReadAllBytes(mtd8), bin = File.ReadAllBytes(mtd9);
+                try
+                {
+                    Assert.Equal(new[] { "2nd Bootloader: 2nd Bootloader installed successfully!" },
+                        Answer(() => Click(frm, "btnBl2Install")));
+                    Assert.True(File.ReadAllBytes(mtd9).All(b => b == 0));
+                    Assert.Equal("bootcmd=bootm a0040000", Encoding.ASCII.GetString(File.ReadAllBytes(mtd8), 4, 22));
+                }
+                finally
+                {
+                    File.WriteAllBytes(mtd8, cfg);
+                    File.WriteAllBytes(mtd9, bin);
+                }
+            }
+        }
+
+        [Fact]
+        public void InstallExtendedBootloaderInStandby()
+        {
+            Restart("--standby");
+            try
+            {
+                using (MainForm frm = OpenMain())
+                {
+                    // The button is hidden in the designer.
+                    List<string> boxes = Answer(() => Call(frm, "btnBlInstall_Click", frm, EventArgs.Empty), "Yes");
+                    Assert.Equal(2, boxes.Count);
+                    Assert.StartsWith("Bootloader: The bootloader has been installed.", boxes[1]);
+                }
+            }
+            finally
+            {
+                Restart("");
+            }
+        }
+
+        [Fact]
+        public void FlashBackupWritesImagesOrBinAndKim()
+        {
+            string cwd = Directory.GetCurrentDirectory();
+            string name = Path.Combine(Dir, "t1bak");
+            try
+            {
+                using (MainForm frm = OpenMain())
+                {
+                    // .img per partition, in the folder the dialog shows first (the program's).
+                    Assert.Equal("Flash backup: Backup files saved.", Answer(() => Click(frm, "btnFlashBackup"), "No", "OK", "t1bak").Last());
+                    foreach (string p in new[] { "1kernel.ker", "2configconf", "3rootroot", "4app.app", "6data.dat" })
+                    {
+                        byte[] img = File.ReadAllBytes(name + "-" + p.Substring(1, p.Length - 5) + ".img");
+                        byte[] mtd = File.ReadAllBytes(Path.Combine(RecvRoot, "dev/mtd" + p[0]));
+                        Assert.Equal("MARU" + DateTime.Today.ToString("yyyyMMdd") + p.Substring(p.Length - 4), Encoding.ASCII.GetString(img, 0, 16));
+                        Assert.Equal(mtd, img.Skip(16).Take(img.Length - 20).ToArray());
+                    }
+                    Assert.Equal("Flash backup: Backup files saved.", Answer(() => Click(frm, "btnFlashBackup"), "Yes", "OK", "t1bak").Last());
+                }
+                // All but btcf, whose boot lines go into the .kim.
+                byte[] flash = { };
+                foreach (int n in new[] { 1, 2, 3, 4, 5, 6, 8, 9 })
+                    flash = flash.Concat(File.ReadAllBytes(Path.Combine(RecvRoot, "dev/mtd" + n))).ToArray();
+                Assert.Equal(flash, File.ReadAllBytes(name + ".bin"));
+                string kim = File.ReadAllText(name + ".kim");
+                Assert.Contains("binfile=t1bak.bin", kim);
+                Assert.Contains("bootargs=\"console=ttyAS0,115200 root=/dev/mtdblock3 mem=38m", kim);
+                Assert.Contains("bootcmd=\"bootm a0040000\"", kim);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+                foreach (string f in Directory.GetFiles(Dir, "t1bak*"))
+                    File.Delete(f);
+                // The .kim backup stopped enigma2.
+                Restart("");
+            }
+        }
+
+        [Fact]
+        public void InfoTabPlaysTheIntroAndScrollsWhileSelected()
+        {
+            using (MainForm frm = OpenMain())
+            {
+                TabControl tabs = Find<TabControl>(frm, "tabControl1");
+                Control pic = Find<PictureBox>(frm, "picAbout");
+                Timer scroll = (Timer)Field(frm, "tmrScroll");
+                tabs.SelectedTab = Find<TabPage>(frm, "tabAbout");
+                System.Media.SoundPlayer sp = (System.Media.SoundPlayer)Field(frm, "_sp");
+                Assert.Equal(Assembly.GetAssembly(typeof(MainForm)).GetManifestResourceStream("ELVELIA.intro.wav").Length, sp.Stream.Length);
+                Assert.True(scroll.Enabled);
+                int top = pic.Top;
+                for (int i = 0; i < 20; i++)
+                {
+                    System.Threading.Thread.Sleep(25);
+                    Application.DoEvents();
+                }
+                Assert.True(pic.Top < top);
+
+                tabs.SelectedTab = Find<TabPage>(frm, "tabConfig");
+                Assert.False(scroll.Enabled);
+                Assert.True((bool)Field(sp, "stopped"));
+            }
+        }
+
+        [Fact]
+        public void UnhandledErrorOpensAppErrorWithReportAndClipboard()
+        {
+            Exception ex;
+            try
+            {
+                throw new InvalidOperationException("t1 failure");
+            }
+            catch (Exception e)
+            {
+                ex = e;
+            }
+            string report = null;
+            List<string> boxes = new List<string>();
+            Timer t = new Timer();
+            t.Interval = 200;
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is AppError)
+                    {
+                        t.Stop();
+                        report = Find<TextBox>(f, "txtError").Text;
+                        boxes = Answer(() => Find<Button>(f, "btnClipboard").PerformClick());
+                        Find<Button>(f, "btnClose").PerformClick();
+                        break;
+                    }
+                }
+            };
+            using (MainForm main = new MainForm())
+            {
+                Type program = typeof(MainForm).Assembly.GetType("ELVELIA.Program");
+                program.GetField("_frmMain", Any).SetValue(null, main);
+                t.Start();
+                Call(program, "Application_ThreadException", null, new System.Threading.ThreadExceptionEventArgs(ex));
+                t.Stop();
+                // Program ends the application: this takes the quit message its Application.Exit left.
+                Application.DoEvents();
+                Assert.True(main.IsDisposed);
+            }
+            Assert.StartsWith("t1 failure\r\n\r\nApplication version: ", report);
+            Assert.Contains("UnhandledErrorOpensAppErrorWithReportAndClipboard", report);
+            Assert.Contains("MAIN: App starting", report);
+            Assert.Equal(report, Clipboard.GetText());
+            Assert.Equal(new[] { "Anwendungsfehler: Die Fehlermeldung wurde in die Zwischenablage kopiert!" }, boxes);
+        }
+    }
+}
