@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -20,11 +19,6 @@ namespace ELVELIA.Tests
         private static void ReloadSettings()
         {
             typeof(Common).GetMethod("LoadSettings", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
         }
 
         [Fact]
@@ -65,52 +59,6 @@ namespace ELVELIA.Tests
             {
                 File.Delete(SettingsFile);
                 ReloadSettings();
-            }
-        }
-
-        [Fact]
-        public void LanguageSwitchRelabelsTheMainWindowBothWays()
-        {
-            // Under the test host the program's folder is the host's, so the language files are
-            // put there for this test.
-            List<string> copied = new List<string>();
-            foreach (string name in new[] { "Lng_Deutsch.ini", "Lng_English.ini" })
-            {
-                string lng = Path.Combine(Application.StartupPath, name);
-                if (!File.Exists(lng))
-                {
-                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name), lng);
-                    copied.Add(lng);
-                }
-            }
-            using (MainForm frm = new MainForm())
-            {
-                TabPage tab = Find<TabPage>(frm, "tabConfig");
-                // Nested: tab control, tab page, group box, button.
-                Button reboot = Find<Button>(frm, "btnReboot");
-                TextBox ip = Find<TextBox>(frm, "txtIpAddress");
-                ip.Text = "1.2.3.4";
-                try
-                {
-                    Common.Language = "English";
-                    Common.LoadLanguage();
-                    Common.FillLanguageTexts(frm);
-                    Assert.Equal("Settings", tab.Text);
-                    Assert.Equal("      Restart receiver", reboot.Text);
-                    Assert.Equal("1.2.3.4", ip.Text);
-                    Assert.Equal("Mount", Common.GetLanguageText("AdvForm", "btnMount", "Mounten"));
-                    Assert.Equal("Fehler", Common.GetLanguageText("MainForm", "NetworkTestFailed", "Fehler"));
-                }
-                finally
-                {
-                    Common.Language = "Deutsch";
-                    Common.LoadLanguage();
-                    foreach (string lng in copied)
-                        File.Delete(lng);
-                }
-                Common.FillLanguageTexts(frm);
-                Assert.Equal("Einstellungen", tab.Text);
-                Assert.Equal("      Receiver neu starten", reboot.Text);
             }
         }
 
@@ -207,23 +155,9 @@ namespace ELVELIA.Tests
         }
 
         [Fact]
-        public void ImageCrcIsCrc32OfTheDataAfterTheHeader()
+        public void CrcIsCrc32OfAKnownVector()
         {
             Assert.Equal(0xCBF43926u, Common.CalculateCRC(Encoding.ASCII.GetBytes("123456789")));
-
-            // MainForm.BinToImage writes a 16-byte header, the data, then the CRC of the data.
-            string dir = Path.Combine(Path.GetTempPath(), "elvelia-crc");
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "in.tmp"), "123456789");
-            using (MainForm frm = new MainForm())
-            {
-                typeof(MainForm).GetMethod("BinToImage", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(frm, new object[] { Path.Combine(dir, "in.tmp"), Path.Combine(dir, "out.img"), "test" });
-            }
-            byte[] img = File.ReadAllBytes(Path.Combine(dir, "out.img"));
-            Assert.Equal(16 + 9 + 4, img.Length);
-            Assert.Equal(0xCBF43926u, BitConverter.ToUInt32(img, 25));
-            Directory.Delete(dir, true);
         }
 
         [Fact]

@@ -245,6 +245,9 @@ namespace ELVELIA.Tests
                     Assert.Equal("Flash!", Find<Button>(frm, "btnDoFlash").Text);
                     Assert.Equal("Mounted devices", Find<GroupBox>(frm, "grpMountedDevs").Text);
                     Assert.Equal("Mount", Find<Button>(frm, "btnMount").Text);
+                    // A control or text without a key keeps its text or default.
+                    Assert.Equal("127.0.0.1", Find<TextBox>(frm, "txtIpAddress").Text);
+                    Assert.Equal("Fehler", Common.GetLanguageText("MainForm", "NetworkTestFailed", "Fehler"));
 
                     cbo.SelectedItem = "Deutsch";
                     Assert.Equal("Einstellungen", Find<TabPage>(frm, "tabConfig").Text);
