@@ -191,6 +191,8 @@ namespace ELVELIA {
 				_changing=true;
 				cboFtpPath.Items.Insert(0,currDir);
 				cboFtpPath.SelectedIndex=0;
+				// Mono keeps index 0 selected through the insert, so the setter above leaves the old text.
+				cboFtpPath.Text=currDir;
 				_changing=false;
 			}
 

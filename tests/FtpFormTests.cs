@@ -1,0 +1,152 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ELVELIA;
+using Xunit;
+
+namespace ELVELIA.Tests
+{
+    public class FtpFormTests
+    {
+        private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        private static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, Any).GetValue(target);
+        }
+
+        private static void Select(ListView lv, string name)
+        {
+            foreach (ListViewItem item in lv.Items)
+                item.Selected = item.Text == name;
+        }
+
+        private static ListViewItem Item(ListView lv, string name)
+        {
+            return lv.Items.Cast<ListViewItem>().FirstOrDefault(i => i.Text == name);
+        }
+
+        /// <summary>
+        /// Runs act while a timer answers the dialog it opens: an InputForm gets the text, a
+        /// TextEditForm gets the text as its lines and is saved.
+        /// </summary>
+        private static void Answer(Action act, string text)
+        {
+            Timer t = new Timer();
+            t.Interval = 200;
+            t.Tick += delegate
+            {
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
+                if (f is InputForm)
+                {
+                    Find<TextBox>(f, "txtInput").Text = text;
+                    Find<Button>(f, "btnOk").PerformClick();
+                }
+                else if (f is TextEditForm)
+                {
+                    ((TextEditForm)f).EditorLines = new[] { text };
+                    ((ToolStripButton)Field(f, "tsbSave")).PerformClick();
+                }
+            };
+            t.Start();
+            try
+            {
+                act();
+            }
+            finally
+            {
+                t.Stop();
+                t.Dispose();
+            }
+        }
+
+        [Fact]
+        public void FtpTabBrowsesTransfersAndEditsOnTheReceiver()
+        {
+            Receiver.Start();
+            string local = Path.Combine(Path.GetTempPath(), "ftpform-local");
+            if (Directory.Exists(local))
+                Directory.Delete(local, true);
+            Directory.CreateDirectory(local);
+            byte[] data = Enumerable.Range(0, 10240).Select(i => (byte)i).ToArray();
+            File.WriteAllBytes(Path.Combine(local, "up.bin"), data);
+            File.WriteAllText(Path.Combine(local, "edit.txt"), "line one\nline two\n");
+            string cwd = Directory.GetCurrentDirectory();
+            Common.LastFtpDir = "/";
+            try
+            {
+                using (FtpForm frm = new FtpForm())
+                {
+                    frm.Show();
+                    ListView ftp = Find<ListView>(frm, "lvFtp");
+                    ListView lv = Find<ListView>(frm, "lvLocal");
+                    ComboBox path = Find<ComboBox>(frm, "cboFtpPath");
+
+                    // Into /tmp on the receiver: the path box follows and ".." leads back.
+                    Select(ftp, "tmp");
+                    typeof(FtpForm).GetMethod("lvFtp_ItemActivate", Any).Invoke(frm, new object[] { ftp, EventArgs.Empty });
+                    Assert.Equal("/tmp", path.Text);
+                    Assert.Equal("..", ftp.Items[0].Text);
+
+                    Answer(() => Find<Button>(frm, "btnFtpNewFolder").PerformClick(), "newdir");
+                    Assert.Equal("<DIR>", Item(ftp, "newdir").SubItems[1].Text);
+
+                    // The local pane on the test's folder.
+                    Directory.SetCurrentDirectory(local);
+                    Find<ComboBox>(frm, "cboLocalPath").Text = local;
+                    Find<Button>(frm, "btnLocalRefresh").PerformClick();
+                    Answer(() => Find<Button>(frm, "btnLocalNewFolder").PerformClick(), "localdir");
+                    Assert.True(Directory.Exists(Path.Combine(local, "localdir")));
+
+                    // Upload, then download over the deleted original.
+                    Select(lv, "up.bin");
+                    Find<Button>(frm, "btnToFtp").PerformClick();
+                    Select(lv, "edit.txt");
+                    Find<Button>(frm, "btnToFtp").PerformClick();
+                    Assert.Equal("10,240", Item(ftp, "up.bin").SubItems[1].Text);
+                    File.Delete(Path.Combine(local, "up.bin"));
+                    Select(ftp, "up.bin");
+                    Find<Button>(frm, "btnFromFtp").PerformClick();
+                    Assert.Equal(data, File.ReadAllBytes(Path.Combine(local, "up.bin")));
+
+                    Select(ftp, "up.bin");
+                    ((ToolStripMenuItem)Field(frm, "mnuFtpExec")).PerformClick();
+                    Assert.Equal("rwxr-xr-x", Item(ftp, "up.bin").SubItems[3].Text);
+                    Select(ftp, "up.bin");
+                    ((ToolStripMenuItem)Field(frm, "mnuFtpReadWrite")).PerformClick();
+                    Assert.Equal("rw-r--r--", Item(ftp, "up.bin").SubItems[3].Text);
+
+                    // Edit: the saved text goes back with Unix line ends.
+                    Select(ftp, "edit.txt");
+                    Answer(() => ((ToolStripMenuItem)Field(frm, "mnuFtpEditFile")).PerformClick(), "edited");
+                    File.Delete(Path.Combine(local, "edit.txt"));
+                    Select(ftp, "edit.txt");
+                    Find<Button>(frm, "btnFromFtp").PerformClick();
+                    Assert.Equal("edited\n", File.ReadAllText(Path.Combine(local, "edit.txt")));
+
+                    // Shift+Delete deletes without asking.
+                    Select(ftp, "up.bin");
+                    typeof(FtpForm).GetMethod("lvFtp_KeyDown", Any).Invoke(frm, new object[] { ftp, new KeyEventArgs(Keys.Delete | Keys.Shift) });
+                    Assert.Null(Item(ftp, "up.bin"));
+
+                    // A reconnect (after an IP change) comes back to the same folder.
+                    frm.DoConnect();
+                    Assert.Equal("/tmp", path.Text);
+                    Assert.NotNull(Item(ftp, "edit.txt"));
+                }
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+                Directory.Delete(local, true);
+            }
+        }
+    }
+}
