@@ -449,8 +449,9 @@ namespace ELVELIA
 
         private void Telnet_DataReceived(string dataReceived)
         {
-            // The TextBox needs \r\n line breaks, and the shell prompt is dropped from the log.
-            var cleanitup = dataReceived.Replace("\n", "\r\n").Replace("[ELVELIA] # ", "");
+            // The TextBox needs single \r\n line breaks (telnet sends \r\n already), and the shell
+            // prompt is dropped from the log.
+            var cleanitup = dataReceived.Replace("\r\n", "\n").Replace("\n", "\r\n").Replace("[ELVELIA] # ", "");
             // Telnet data may arrive off the UI thread, so control updates go through BeginInvoke.
             if (InvokeRequired)
                 BeginInvoke(new AddStatusDelegate(this.AddStatus), new object[] { cleanitup });

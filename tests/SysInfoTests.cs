@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -93,6 +94,54 @@ namespace ELVELIA.Tests
                 Assert.Equal("Filesystemcheck", asked);
                 Assert.Contains("/dev/sda1 /media/sda1 ext2", Mounts());
             }
+        }
+
+        /// <summary>
+        /// PartitionForm spreads the disk over all partitions but the last, which takes the rest;
+        /// when the others exceed the disk it says so and the last keeps its size.
+        /// </summary>
+        [Fact]
+        public void PartitionSizesLeaveTheRestToTheLastPartition()
+        {
+            using (PartitionForm frm = new PartitionForm("/dev/sda", 1000, new List<string>()))
+            {
+                frm.Show();
+                NumericUpDown[] size = { Find<NumericUpDown>(frm, "numPSize1"), Find<NumericUpDown>(frm, "numPSize2"), Find<NumericUpDown>(frm, "numPSize3") };
+                Find<NumericUpDown>(frm, "numPartitionCount").Value = 3;
+                Assert.Equal(new decimal[] { 333, 333, 334 }, size.Select(n => n.Value));
+                Assert.False(size[2].Enabled);
+
+                Assert.Equal(new[] { "Partition zu groß!" }, Dialogs.Run(() => size[0].Value = 900, (f, text) => "OK"));
+                Assert.Equal(334, size[2].Value);
+                size[0].Value = 500;
+                Assert.Equal(167, size[2].Value);
+            }
+        }
+
+        /// <summary>
+        /// FTP listing lines: the name is what follows the date, spaces and all; links keep their
+        /// type "l" (the FTP tab neither downloads nor edits them); short lines give null.
+        /// </summary>
+        [Fact]
+        public void FtpListingLinesGiveTheirEntries()
+        {
+            FtpDirEntry dir = FtpDirEntry.GetFromString("drwxr-xr-x   2 root     root         4096 Jan  5 12:30 media");
+            Assert.True(dir.IsDirectory);
+            Assert.Equal("rwxr-xr-x", dir.AccessRights);
+            Assert.Equal("Jan  5 12:30", dir.Date);
+            Assert.Equal("media", dir.Name);
+
+            FtpDirEntry file = FtpDirEntry.GetFromString("-rw-r--r--   1 root     root     16515072 Dec 13  2025 my  image.bin");
+            Assert.False(file.IsDirectory);
+            Assert.Equal(16515072L, file.Length);
+            Assert.Equal("my  image.bin", file.Name);
+
+            FtpDirEntry link = FtpDirEntry.GetFromString("lrwxrwxrwx   1 root     root            7 Dec 13 11:27 lib -> usr/lib");
+            Assert.Equal("l", link.EntryType);
+            Assert.False(link.IsDirectory);
+            Assert.Equal("lib -> usr/lib", link.Name);
+
+            Assert.Null(FtpDirEntry.GetFromString("total 12"));
         }
     }
 }
