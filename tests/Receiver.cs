@@ -33,6 +33,9 @@ namespace ELVELIA.Tests
         {
             if (!_started)
             {
+                // Mono's file dialogs open on the desktop folder and stop with a message box
+                // when it does not exist.
+                Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
                 // The payload archives go where the program looks for them: under dotnet test
                 // that is the test host's folder.
                 Run("start --apps \"" + System.Windows.Forms.Application.StartupPath + "\"");
