@@ -364,6 +364,7 @@ namespace ELVELIA
                 byte[] buffer = new byte[resp.ContentLength];
                 s.Read(buffer, 0, (int)resp.ContentLength);
                 string flist = Encoding.ASCII.GetString(buffer);
+                resp.Close();
                 string[] names = flist.Split('\n');
                 foreach (string name in names)
                 {
