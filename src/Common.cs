@@ -204,7 +204,8 @@ namespace ELVELIA
         {
             if (_progressForm != null)
             {
-                _progressForm.Close();
+                // Under Mono, Close() does not take while a modal dialog runs; Dispose() does.
+                _progressForm.Dispose();
                 _progressForm = null;
             }
             WorkInProgress = false;

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using ELVELIA;
 using Xunit;
@@ -11,72 +12,76 @@ namespace ELVELIA.Tests
             return (T)parent.Controls.Find(name, true)[0];
         }
 
-        [Fact]
-        public void DiskListShowsDisksWithTheirPartitionsAndMounts()
+        private static string Shell(string cmd)
         {
-            Receiver.Start();
-            using (AdvForm frm = new AdvForm())
-            {
-                frm.Show();
-                ListView lv = Find<ListView>(frm, "lvDevices");
-
-                // Only disks and their partitions are listed, each disk followed by its own.
-                DeviceInfo disk = null;
-                foreach (ListViewItem item in lv.Items)
-                {
-                    if (item.Tag is DeviceInfo)
-                        disk = (DeviceInfo)item.Tag;
-                    else
-                        Assert.Contains((PartitionInfo)item.Tag, disk.Partitions);
-                }
-                ListViewItem sda = lv.Items[0];
-                Assert.Equal("/dev/sda", sda.Text);
-                Assert.True(((DeviceInfo)sda.Tag).Size > 0);
-
-                // The stand-in's first partition is mounted: file system and mount point come
-                // from /proc/mounts.
-                PartitionInfo sda1 = (PartitionInfo)lv.Items[1].Tag;
-                Assert.Equal("/dev/sda1", sda1.PartitionName);
-                Assert.Equal("/dev/sda1", lv.Items[1].Text);
-                Assert.NotEqual("", sda1.FileSystem);
-                Assert.StartsWith("/", sda1.MountPoint);
-                Assert.Equal(sda1.MountPoint, lv.Items[1].SubItems[2].Text);
-            }
+            TelnetConnection tn = Common.GetTelnetConnection();
+            string output = string.Join("\n", Common.GetTelnetResponseFromCommand(tn, cmd));
+            tn.Disconnect();
+            return output;
         }
 
+        private static ListViewItem Row(ListView lv, string name)
+        {
+            return lv.Items.Cast<ListViewItem>().Single(i => i.Text == name);
+        }
+
+        /// <summary>
+        /// The stand-in's 512 MB disk partitioned through the tab's dialog, then its partitions
+        /// mounted and unmounted; the disk is given back as the stand-in starts.
+        /// </summary>
         [Fact]
-        public void PartitionFormOpensWithTheDiskSizeInMb()
+        public void PartitioningThenMountAndUnmountFromTheTab()
         {
             Receiver.Start();
-            using (AdvForm frm = new AdvForm())
+            try
             {
-                frm.Show();
-                ListView lv = Find<ListView>(frm, "lvDevices");
-                DeviceInfo disk = (DeviceInfo)lv.Items[0].Tag;
-                lv.Items[0].Selected = true;
-
-                decimal shownMb = -1;
-                Timer t = new Timer();
-                t.Interval = 200;
-                t.Tick += delegate
+                using (AdvForm frm = new AdvForm())
                 {
-                    foreach (Form f in Application.OpenForms)
-                    {
-                        if (f is PartitionForm)
-                        {
-                            t.Stop();
-                            // One partition takes the whole disk.
-                            shownMb = Find<NumericUpDown>(f, "numPSize1").Value;
-                            Find<Button>(f, "btnCancel").PerformClick();
-                            break;
-                        }
-                    }
-                };
-                t.Start();
-                Find<Button>(frm, "btnPartition").PerformClick();
-                t.Stop();
+                    frm.Show();
+                    ListView lv = Find<ListView>(frm, "lvDevices");
+                    Assert.Equal(new[] { "/dev/sda", "/dev/sda1" }, lv.Items.Cast<ListViewItem>().Select(i => i.Text));
+                    Assert.Equal("/media/sda1", lv.Items[1].SubItems[2].Text);
+                    lv.Items[0].Selected = true;
 
-                Assert.Equal(disk.Size / 1024, (long)shownMb);
+                    decimal shownMb = -1;
+                    Dialogs.Run(() => Find<Button>(frm, "btnPartition").PerformClick(), (f, text) =>
+                    {
+                        // One partition takes the whole disk.
+                        shownMb = Find<NumericUpDown>(f, "numPSize1").Value;
+                        Find<NumericUpDown>(f, "numPartitionCount").Value = 2;
+                        Find<TextBox>(f, "txtPLbl1").Text = "XBA";
+                        Find<NumericUpDown>(f, "numPSize1").Value = 300;
+                        Find<TextBox>(f, "txtPLbl2").Text = "DATEN";
+                        Find<Button>(f, "btnOk").PerformClick();
+                        return null;
+                    });
+                    Assert.Equal(512, shownMb);
+                    // No progress window of the dialog is left open.
+                    Assert.Equal(new Form[] { frm }, Application.OpenForms.Cast<Form>());
+
+                    string table = Shell("cat /proc/partitions");
+                    Assert.Contains(" 307200 sda1", table);
+                    Assert.Contains(" 217086 sda2", table);
+                    Assert.Equal(new[] { "/dev/sda", "/dev/sda1", "/dev/sda2" }, lv.Items.Cast<ListViewItem>().Select(i => i.Text));
+                    Assert.False(Find<Button>(frm, "btnUnmount").Enabled);
+
+                    foreach (string part in new[] { "sda1", "sda2" })
+                    {
+                        Row(lv, "/dev/" + part).Selected = true;
+                        Find<Button>(frm, "btnMount").PerformClick();
+                        Assert.Equal("/media/" + part, Row(lv, "/dev/" + part).SubItems[2].Text);
+                        Assert.Contains("/dev/" + part + " /media/" + part + " ext2", Shell("cat /proc/mounts"));
+                        Row(lv, "/dev/" + part).Selected = true;
+                        Find<Button>(frm, "btnUnmount").PerformClick();
+                        Assert.Equal("", Row(lv, "/dev/" + part).SubItems[2].Text);
+                        Assert.DoesNotContain("/dev/" + part + " ", Shell("cat /proc/mounts"));
+                    }
+                }
+            }
+            finally
+            {
+                Receiver.Run("stop");
+                Receiver.Run("start --apps \"" + Application.StartupPath + "\"");
             }
         }
 
