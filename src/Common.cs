@@ -126,7 +126,9 @@ namespace ELVELIA
 
         public static string GetLanguageText(string section, string key, string defaultText)
         {
-            return _languageFile.ReadString(section, key, defaultText);
+            // A language file writes a line break as \n.
+            string text = _languageFile.ReadString(section, key, null);
+            return text == null ? defaultText : text.Replace("\\n", "\n");
         }
 
         /// <summary>

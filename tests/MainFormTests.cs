@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ELVELIA;
 using Xunit;
@@ -245,21 +246,34 @@ namespace ELVELIA.Tests
                     Assert.Equal("Flash!", Find<Button>(frm, "btnDoFlash").Text);
                     Assert.Equal("Mounted devices", Find<GroupBox>(frm, "grpMountedDevs").Text);
                     Assert.Equal("Mount", Find<Button>(frm, "btnMount").Text);
-                    // A control or text without a key keeps its text or default.
+                    // A control without a key keeps its text.
                     Assert.Equal("127.0.0.1", Find<TextBox>(frm, "txtIpAddress").Text);
-                    Assert.Equal("Fehler", Common.GetLanguageText("MainForm", "NetworkTestFailed", "Fehler"));
+                    // Messages and dialogs too, line breaks written as \n in the file.
+                    Assert.Equal(new[] { "Network test: Network test results:\n\nPing to receiver:\tOK\n" +
+                        "Telnet connect:\tOK\nFTP connect:\tOK\nFTP login:\tOK" }, Answer(() => Click(frm, "btnCheckConnection")));
+                    using (PartitionForm dlg = new PartitionForm("/dev/sda", 1000, new List<string>()))
+                        Assert.Equal("Number of partitions:", Find<Label>(dlg, "lblPartitionCount").Text);
 
                     cbo.SelectedItem = "Deutsch";
                     Assert.Equal("Einstellungen", Find<TabPage>(frm, "tabConfig").Text);
                     Assert.Equal("Mounten", Find<Button>(frm, "btnMount").Text);
                 }
+                // Every key that the code reads by name is in both files.
+                foreach (string name in new[] { "Lng_Deutsch.ini", "Lng_English.ini" })
+                {
+                    IniFile lng = new IniFile();
+                    lng.LoadIni(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name));
+                    foreach (string file in Directory.GetFiles(Path.Combine(Receiver.RepoDir, "src"), "*.cs", SearchOption.AllDirectories))
+                        foreach (Match m in Regex.Matches(File.ReadAllText(file), @"GetLanguageText\(\s*""(\w+)"",\s*""(\w+)"""))
+                            Assert.True(lng.ReadString(m.Groups[1].Value, m.Groups[2].Value, null) != null, name + " lacks " + m.Value);
+                }
             }
             finally
             {
-                Common.Language = "Deutsch";
-                Common.LoadLanguage();
                 foreach (string lng in copied)
                     File.Delete(lng);
+                Common.Language = "Deutsch";
+                Common.LoadLanguage();
             }
         }
 
