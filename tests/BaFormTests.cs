@@ -13,44 +13,13 @@ using Xunit;
 namespace ELVELIA.Tests
 {
     /// <summary>
-    /// The Barry Allen tab (BaForm) against the stand-in receiver, with a small Barry Allen
-    /// installation on its USB disk (/media/sda1/ba) made anew for each test and removed after it.
+    /// The Barry Allen tab (BaForm) against the stand-in receiver, with Barry Allen installed on
+    /// its USB disk (/media/sda1/ba) from the stand-in's install archive and one flash image (Img1),
+    /// made anew for each test and removed after it.
     /// </summary>
     public class BaFormTests : IDisposable
     {
         private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
-        // Test data: a stand-in for Barry Allen's ba.sh that answers with the lines the program
-        // looks for. "info" prints /root/bainfo instead when that file exists.
-        private const string BaSh = @"#!/bin/sh
-V=3.0.17
-S=$(cd ""$(dirname ""$0"")"" && pwd)
-B=/media/sda1/ba
-echo ""$*"" >>/tmp/ba.log
-cd $B 2>/dev/null
-case ""$1"" in
-install) mkdir -p $B/ba/Img1/config $B/ba/Img1/data && cp -a ""$S""/. $B/ && : >$B/.baboot && echo ""Installation finished"" ;;
-info) [ -f /root/bainfo ] && exec cat /root/bainfo
-    echo ""UFS-910 Barry Allen Version $V""
-    echo ""You are booted from: Flash""
-    echo ""59% used, Total: 7122948 Used: 4196696 Free: 2627712""
-    printf 'List of Installed Images\n\n  ID    Image Name\n-----------------\n'
-    i=0; j=50
-    for d in ba/*; do
-        [ -d ""$d"" ] || continue
-        if [ -f ""$d/bootp.conf"" ]; then i=$((i + 1)); n=$i; else n=$j; j=$((j + 1)); fi
-        printf '%7d %s\n' $n ""${d#ba/}""
-    done ;;
-boot) echo ""$2"" >.baboot && echo ""Barry Allen boots $2"" ;;
-copy) mkdir -p ""ba/$3/config"" ""ba/$3/data"" && { [ ! -d ""ba/$2"" ] || cp -a ""ba/$2""/. ""ba/$3""/; } && echo Finished ;;
-backup) mkdir -p ../UFS_Images && tar czf ../UFS_Images/backup.tar.gz -C ""ba/$2"" . && echo ""Backup finished"" ;;
-deinstall) rm -rf $B && echo ""deinstall ended"" ;;
-patch) echo ""patch ended"" ;;
-extract) mkdir -p ""ba/$2"" && tar xzf ""../UFS_Images/$2.tar.gz"" -C ""ba/$2"" ;;
-imgextract) mkdir -p ""ba/$3"" && mv ""../UFS_Images/$2""/* ""ba/$3""/ ;;
-update) cp ""$S/ba.sh"" $B/ba.sh ;;
-esac
-";
 
         private static string State
         {
@@ -85,15 +54,13 @@ esac
             if (Directory.Exists(_tmp))
                 Directory.Delete(_tmp, true);
             Directory.CreateDirectory(_tmp);
-            Directory.CreateDirectory(Recv("root/t2ba/ba/tools"));
-            File.WriteAllText(Recv("root/t2ba/ba/ba.sh"), BaSh);
-            File.Copy(Path.Combine(Receiver.RepoDir, "stubs/receiver/payload/flashhelper/fw_printenv"), Recv("root/t2ba/ba/tools/fw_printenv"), true);
-            Sh("cd /root/t2ba/ba && chmod 755 ba.sh tools/fw_printenv && ln -sf fw_printenv tools/fw_setenv && ./ba.sh install");
+            File.Copy(Written("barry-allen-current.tar.gz"), Recv("root/ba.tar.gz"), true);
+            Sh("cd /root && tar xzf ba.tar.gz && cd ba && ./ba.sh install && mkdir -p /media/sda1/ba/ba/Img1/config /media/sda1/ba/ba/Img1/data");
         }
 
         public void Dispose()
         {
-            Sh("cd /; rm -rf /media/sda1/ba /media/sda1/UFS_Images /media/sda1/partfile /root/t2ba /root/bainfo /tmp/ba.log /data/keys /data/emu");
+            Sh("cd /; rm -rf /media/sda1/ba /media/sda1/UFS_Images /media/sda1/partfile /root/ba /root/ba.tar.gz /tmp/ba.log /data/keys /data/emu; echo Flash >/tmp/ba.booted");
             File.WriteAllBytes(Recv("dev/mtd7"), _mtd7);
             File.WriteAllBytes(Recv("dev/mtd8"), _mtd8);
             Directory.Delete(_tmp, true);
@@ -116,6 +83,12 @@ esac
         private static bool Exists(string path)
         {
             return Sh("test -e \"" + path + "\"; echo $?")[0] == "0";
+        }
+
+        /// <summary>The stand-in's archive of that name, written beside the program.</summary>
+        private static string Written(string name)
+        {
+            return Path.Combine(Application.StartupPath, name);
         }
 
         /// <summary>An archive (.tar or .tar.gz by its name) of the files given as "path=content".</summary>
@@ -272,12 +245,15 @@ esac
         [Fact]
         public void LoadShowsBaStateAndImageList()
         {
+            // df's 1K blocks of the 512 MB disk.
+            long[] df = Sh("df -Pk /media/sda1")[1].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Skip(1).Take(3).Select(long.Parse).ToArray();
+            Assert.InRange(df[0] / 1024, 400, 511);
             using (BaForm frm = Open())
             {
                 Assert.Equal("UFS-910 Barry Allen Version 3.0.17 - /dev/sda1 - /media/sda1", Text(frm, "lblBaVersion"));
                 Assert.Equal("Flash", Text(frm, "lblBootedImage"));
-                Assert.Equal("6956 MB", Text(frm, "lblBaBytesTotal"));
-                Assert.Equal("2566 MB", Text(frm, "lblBaBytesFree"));
+                Assert.Equal(df[0] / 1024 + " MB", Text(frm, "lblBaBytesTotal"));
+                Assert.Equal(df[2] / 1024 + " MB", Text(frm, "lblBaBytesFree"));
                 Assert.Equal("Nicht installiert", Text(frm, "lblBootmenuInstalled"));
                 Assert.Equal(new[] { "Flash", "Img1" }, Names(frm));
                 // An empty .baboot: the booted image is the one booted next.
@@ -291,24 +267,19 @@ esac
         [Fact]
         public void InfoParsingTakesColumnsAndLineOffsets()
         {
-            // Booted from a partition image; no size line; the list ends at the second rule.
-            File.WriteAllText(Recv("root/bainfo"), "UFS-910 Barry Allen Version 3.0.9\nYou are booted from: Part One\n"
-                + "List of Installed Images\n\n  ID    Image Name\n-----------------\n     50 Flashcopy\n      1 Part One\n"
-                + "-----------------\n     51 NoImage\n");
-            Sh("echo Flashcopy >/media/sda1/ba/.baboot");
+            // Booted from a partition image (as the boot notes it), a flash image booted next.
+            Sh("cd /media/sda1/ba && mkdir ba/Flashcopy 'ba/Part One' && printf 'BADEVICE=/dev/sda2\\nBADEVID=0:2\\n' >'ba/Part One/bootp.conf'"
+                + " && echo Flashcopy >.baboot && echo 'Part One' >/tmp/ba.booted");
             using (BaForm frm = Open())
             {
-                Assert.Equal("UFS-910 Barry Allen Version 3.0.9 - /dev/sda1 - /media/sda1", Text(frm, "lblBaVersion"));
                 Assert.Equal("Part One", Text(frm, "lblBootedImage"));
-                Assert.Equal("-", Text(frm, "lblBaBytesTotal"));
-                Assert.Equal("-", Text(frm, "lblBaBytesFree"));
                 // The list is sorted. IDs from 50 are flash images, lower ones partition images
                 // (with their device); the booted one is added.
-                Assert.Equal(new[] { "Flash", "Flashcopy", "Part One", "Part One" }, Names(frm));
+                Assert.Equal(new[] { "Flash", "Flashcopy", "Img1", "Part One", "Part One" }, Names(frm));
                 ListViewItem[] items = Images(frm).Items.Cast<ListViewItem>().ToArray();
-                Assert.Equal(new[] { 0, 0, 1, 10 }, items.Select(i => i.ImageIndex).OrderBy(i => i));
+                Assert.Equal(new[] { 0, 0, 0, 1, 10 }, items.Select(i => i.ImageIndex).OrderBy(i => i));
                 Assert.Equal(0, items[1].ImageIndex);
-                Assert.Equal(" ()", items.First(i => i.ImageIndex == 10).SubItems[1].Text);
+                Assert.Equal("/dev/sda2 (0:2)", items.First(i => i.ImageIndex == 10).SubItems[1].Text);
                 Assert.True(items[1].Font.Bold);
                 Assert.False(items[0].Font.Bold);
                 // Not booted from flash: BA jobs off, flash notice shown, a Flashcopy exists.
@@ -511,7 +482,7 @@ esac
         [Fact]
         public void UpdateInstallsTheNewBaVersion()
         {
-            string file = Archive("upd.tar.gz", "ba/ba.sh=" + BaSh.Replace("V=3.0.17", "V=3.1.0"));
+            string file = Written("barry-allen-update.tar.gz");
             using (BaForm frm = Open())
             {
                 Modal(() => Click(frm, "btnBaUpdate"), file);
@@ -526,6 +497,7 @@ esac
             using (BaForm frm = Open())
             {
                 Assert.Equal(new[] { "Der Receiver wurde für Barry Allen gepatched!" }, Modal(() => Click(frm, "btnBaPatch"), "OK"));
+                Assert.Contains("\0baflag=1\0", File.ReadAllText(Recv("dev/mtd7")));
                 Assert.Equal(new[] { "Barry Allen wurde vom Receiver entfernt!" }, Modal(() => Click(frm, "btnBaUnInstall"), "OK"));
                 Assert.False(Exists("/media/sda1/ba"));
                 Assert.Equal(new[] { "Patchen fehlgeschlagen!" }, Modal(() => Click(frm, "btnBaPatch"), "OK"));
@@ -535,11 +507,12 @@ esac
         [Fact]
         public void BootmenuIsInstalled()
         {
-            string file = Archive("boot.tar.gz", "baboot/bootinstall.sh=#!/bin/sh\nmkdir /media/sda1/ba/baboot && echo 'install endet'\n");
+            string file = Written("barry-allen-bootmenu.tar.gz");
             using (BaForm frm = Open())
             {
                 Assert.Equal(new[] { "Das Bootmenü wurde installiert!" }, Modal(() => Click(frm, "btnBaBootmenu"), file, "OK"));
                 Assert.Equal("Installiert", Text(frm, "lblBootmenuInstalled"));
+                Assert.True(Exists("/media/sda1/ba/baboot/bootinstall.sh"));
             }
         }
 

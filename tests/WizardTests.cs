@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using ELVELIA;
@@ -14,15 +13,13 @@ namespace ELVELIA.Tests
             return (T)parent.Controls.Find(name, true)[0];
         }
 
-        /// <summary>An install archive whose ba/ba.sh prints the given line.</summary>
-        private static string MakeArchive(string scriptOutput)
+        /// <summary>Runs the command on the receiver and returns its first output line.</summary>
+        private static string Sh(string cmd)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "wiztest");
-            Directory.CreateDirectory(Path.Combine(dir, "ba"));
-            File.WriteAllText(Path.Combine(dir, "ba", "ba.sh"), "#!/bin/sh\necho \"" + scriptOutput + "\"\n");
-            Process p = Process.Start("/bin/sh", "-c \"cd '" + dir + "' && chmod +x ba/ba.sh && tar czf ba.tar.gz ba\"");
-            p.WaitForExit();
-            return Path.Combine(dir, "ba.tar.gz");
+            TelnetConnection tn = Common.GetTelnetConnection();
+            string[] output = Common.GetTelnetResponseFromCommand(tn, cmd);
+            tn.Disconnect();
+            return output[0];
         }
 
         [Fact]
@@ -60,36 +57,50 @@ namespace ELVELIA.Tests
             }
         }
 
+        /// <summary>
+        /// The stand-in's install archive, written beside the program: its ba.sh installs BA on
+        /// the receiver's USB disk, and fails when that disk is read-only.
+        /// </summary>
         [Theory]
-        [InlineData("Installation finished", "wpInstallOk")]
-        [InlineData("mount failed", "wpError")]
-        public void NetworkInstallEndsOnTheResultPageAndFinishCloses(string scriptOutput, string resultPage)
+        [InlineData("rw", "wpInstallOk")]
+        [InlineData("ro", "wpError")]
+        public void NetworkInstallEndsOnTheResultPageAndFinishCloses(string disk, string resultPage)
         {
             Receiver.Start();
-            using (BaWizzard frm = new BaWizzard(MakeArchive(scriptOutput)))
+            Sh("mount -o remount," + disk + " /media/sda1");
+            try
             {
-                frm.Show();
-                Button back = Find<Button>(frm, "btnBack");
-                Button next = Find<Button>(frm, "btnNext");
-                next.PerformClick();
-                Assert.True(Find<WizardPage>(frm, "wpFtpDevices").Visible);
+                using (BaWizzard frm = new BaWizzard(Path.Combine(Application.StartupPath, "barry-allen-current.tar.gz")))
+                {
+                    frm.Show();
+                    Button back = Find<Button>(frm, "btnBack");
+                    Button next = Find<Button>(frm, "btnNext");
+                    next.PerformClick();
+                    Assert.True(Find<WizardPage>(frm, "wpFtpDevices").Visible);
 
-                // Next waits for the receiver's USB stick to be chosen.
-                Assert.False(next.Enabled);
-                Find<ListView>(frm, "lvBoxDevices").Items[0].Selected = true;
-                next.PerformClick();
+                    // Next waits for the receiver's USB stick to be chosen.
+                    Assert.False(next.Enabled);
+                    Find<ListView>(frm, "lvBoxDevices").Items[0].Selected = true;
+                    next.PerformClick();
 
-                // Uploaded, unpacked and run; wpFtpCopyInstall then moves on with NextTo.
-                Assert.True(Find<WizardPage>(frm, resultPage).Visible);
-                Assert.False(Find<WizardPage>(frm, "wpFtpCopyInstall").Visible);
-                Assert.False(back.Enabled);
-                Assert.True(next.Enabled);
-                if (resultPage == "wpError")
-                    Assert.Contains(scriptOutput, Find<TextBox>(frm, "txtErrMsg").Text);
+                    // Uploaded, unpacked and run; wpFtpCopyInstall then moves on with NextTo.
+                    Assert.True(Find<WizardPage>(frm, resultPage).Visible);
+                    Assert.False(Find<WizardPage>(frm, "wpFtpCopyInstall").Visible);
+                    Assert.False(back.Enabled);
+                    Assert.True(next.Enabled);
+                    if (resultPage == "wpError")
+                        Assert.Contains("Read-only file system", Find<TextBox>(frm, "txtErrMsg").Text);
+                    else
+                        Assert.Equal("0", Sh("test -x /media/sda1/ba/ba.sh; echo $?"));
 
-                next.PerformClick();
-                Assert.Equal(DialogResult.OK, frm.DialogResult);
-                Assert.False(frm.Visible);
+                    next.PerformClick();
+                    Assert.Equal(DialogResult.OK, frm.DialogResult);
+                    Assert.False(frm.Visible);
+                }
+            }
+            finally
+            {
+                Sh("mount -o remount,rw /media/sda1; rm -rf /media/sda1/ba /tmp/ba /tmp/ba.log");
             }
         }
     }
