@@ -1,25 +1,15 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using ELVELIA;
 using Xunit;
+using static ELVELIA.Tests.Dialogs;
 
 namespace ELVELIA.Tests
 {
     public class AdvTests
     {
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
-
-        private static string Shell(string cmd)
-        {
-            TelnetConnection tn = Common.GetTelnetConnection();
-            string output = string.Join("\n", Common.GetTelnetResponseFromCommand(tn, cmd));
-            tn.Disconnect();
-            return output;
-        }
-
         private static ListViewItem Row(ListView lv, string name)
         {
             return lv.Items.Cast<ListViewItem>().Single(i => i.Text == name);
@@ -44,7 +34,7 @@ namespace ELVELIA.Tests
                     lv.Items[0].Selected = true;
 
                     decimal shownMb = -1;
-                    Dialogs.Run(() => Find<Button>(frm, "btnPartition").PerformClick(), (f, text) =>
+                    Answer(() => Find<Button>(frm, "btnPartition").PerformClick(), (Action<Form>)(f =>
                     {
                         // One partition takes the whole disk.
                         shownMb = Find<NumericUpDown>(f, "numPSize1").Value;
@@ -53,13 +43,12 @@ namespace ELVELIA.Tests
                         Find<NumericUpDown>(f, "numPSize1").Value = 300;
                         Find<TextBox>(f, "txtPLbl2").Text = "DATEN";
                         Find<Button>(f, "btnOk").PerformClick();
-                        return null;
-                    });
+                    }));
                     Assert.Equal(512, shownMb);
                     // No progress window of the dialog is left open.
                     Assert.Equal(new Form[] { frm }, Application.OpenForms.Cast<Form>());
 
-                    string table = Shell("cat /proc/partitions");
+                    string table = string.Join("\n", Receiver.Shell("cat /proc/partitions"));
                     Assert.Contains(" 307200 sda1", table);
                     Assert.Contains(" 217086 sda2", table);
                     Assert.Equal(new[] { "/dev/sda", "/dev/sda1", "/dev/sda2" }, lv.Items.Cast<ListViewItem>().Select(i => i.Text));
@@ -70,18 +59,39 @@ namespace ELVELIA.Tests
                         Row(lv, "/dev/" + part).Selected = true;
                         Find<Button>(frm, "btnMount").PerformClick();
                         Assert.Equal("/media/" + part, Row(lv, "/dev/" + part).SubItems[2].Text);
-                        Assert.Contains("/dev/" + part + " /media/" + part + " ext2", Shell("cat /proc/mounts"));
+                        Assert.Contains("/dev/" + part + " /media/" + part + " ext2", string.Join("\n", Receiver.Shell("cat /proc/mounts")));
                         Row(lv, "/dev/" + part).Selected = true;
                         Find<Button>(frm, "btnUnmount").PerformClick();
                         Assert.Equal("", Row(lv, "/dev/" + part).SubItems[2].Text);
-                        Assert.DoesNotContain("/dev/" + part + " ", Shell("cat /proc/mounts"));
+                        Assert.DoesNotContain("/dev/" + part + " ", string.Join("\n", Receiver.Shell("cat /proc/mounts")));
                     }
                 }
             }
             finally
             {
-                Receiver.Run("stop");
-                Receiver.Run("start --apps \"" + Application.StartupPath + "\"");
+                Receiver.Restart("");
+            }
+        }
+
+        /// <summary>
+        /// PartitionForm spreads the disk over all partitions but the last, which takes the rest;
+        /// when the others exceed the disk it says so and the last keeps its size.
+        /// </summary>
+        [Fact]
+        public void PartitionSizesLeaveTheRestToTheLastPartition()
+        {
+            using (PartitionForm frm = new PartitionForm("/dev/sda", 1000, new List<string>()))
+            {
+                frm.Show();
+                NumericUpDown[] size = { Find<NumericUpDown>(frm, "numPSize1"), Find<NumericUpDown>(frm, "numPSize2"), Find<NumericUpDown>(frm, "numPSize3") };
+                Find<NumericUpDown>(frm, "numPartitionCount").Value = 3;
+                Assert.Equal(new decimal[] { 333, 333, 334 }, size.Select(n => n.Value));
+                Assert.False(size[2].Enabled);
+
+                Assert.Equal(new[] { "Partitionieren: Partition zu groß!" }, Answer(() => size[0].Value = 900));
+                Assert.Equal(334, size[2].Value);
+                size[0].Value = 500;
+                Assert.Equal(167, size[2].Value);
             }
         }
 

@@ -5,10 +5,10 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Windows.Forms;
 using ELVELIA;
 using Xunit;
+using static ELVELIA.Tests.Dialogs;
 
 namespace ELVELIA.Tests
 {
@@ -19,70 +19,44 @@ namespace ELVELIA.Tests
     /// </summary>
     public class BaFormTests : IDisposable
     {
-        private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
-        private static string State
-        {
-            get { return Environment.GetEnvironmentVariable("RECEIVER_STATE") ?? "/tmp/elvelia-receiver"; }
-        }
-
-        private static string Recv(string path)
-        {
-            return Path.Combine(State, "root", path);
-        }
-
-        private readonly string _tmp = Path.Combine(Path.GetTempPath(), "t2ba");
+        private readonly string _tmp = Path.Combine(Path.GetTempPath(), "ba-tab");
         private readonly byte[] _mtd7;
         private readonly byte[] _mtd8;
 
         public BaFormTests()
         {
             Receiver.Start();
-            _mtd7 = File.ReadAllBytes(Recv("dev/mtd7"));
-            _mtd8 = File.ReadAllBytes(Recv("dev/mtd8"));
+            _mtd7 = File.ReadAllBytes(Receiver.HostPath("dev/mtd7"));
+            _mtd8 = File.ReadAllBytes(Receiver.HostPath("dev/mtd8"));
             // Primary boot environment as the stand-in starts, no 2nd bootloader environment.
-            byte[] env = File.ReadAllBytes(Path.Combine(State, "payload/btcf"));
-            using (FileStream f = new FileStream(Recv("dev/mtd7"), FileMode.Open))
+            byte[] env = File.ReadAllBytes(Path.Combine(Receiver.State, "payload/btcf"));
+            using (FileStream f = new FileStream(Receiver.HostPath("dev/mtd7"), FileMode.Open))
                 f.Write(env, 0, env.Length);
-            File.WriteAllBytes(Recv("dev/mtd8"), Enumerable.Repeat((byte)0xff, _mtd8.Length).ToArray());
+            File.WriteAllBytes(Receiver.HostPath("dev/mtd8"), Enumerable.Repeat((byte)0xff, _mtd8.Length).ToArray());
             // Settings of the running image.
-            Directory.CreateDirectory(Recv("data/keys"));
-            Directory.CreateDirectory(Recv("data/emu"));
-            File.WriteAllText(Recv("data/keys/SoftCam.Key"), "key\n");
-            File.WriteAllText(Recv("data/emu/emu.sh"), "#!/bin/sh\n");
+            Directory.CreateDirectory(Receiver.HostPath("data/keys"));
+            Directory.CreateDirectory(Receiver.HostPath("data/emu"));
+            File.WriteAllText(Receiver.HostPath("data/keys/SoftCam.Key"), "key\n");
+            File.WriteAllText(Receiver.HostPath("data/emu/emu.sh"), "#!/bin/sh\n");
 
             if (Directory.Exists(_tmp))
                 Directory.Delete(_tmp, true);
             Directory.CreateDirectory(_tmp);
-            File.Copy(Written("barry-allen-current.tar.gz"), Recv("root/ba.tar.gz"), true);
-            Sh("cd /root && tar xzf ba.tar.gz && cd ba && ./ba.sh install && mkdir -p /media/sda1/ba/ba/Img1/config /media/sda1/ba/ba/Img1/data");
+            File.Copy(Written("barry-allen-current.tar.gz"), Receiver.HostPath("root/ba.tar.gz"), true);
+            Receiver.Shell("cd /root && tar xzf ba.tar.gz && cd ba && ./ba.sh install && mkdir -p /media/sda1/ba/ba/Img1/config /media/sda1/ba/ba/Img1/data");
         }
 
         public void Dispose()
         {
-            Sh("cd /; rm -rf /media/sda1/ba /media/sda1/UFS_Images /media/sda1/partfile /root/ba /root/ba.tar.gz /tmp/ba.log /data/keys /data/emu; echo Flash >/tmp/ba.booted");
-            File.WriteAllBytes(Recv("dev/mtd7"), _mtd7);
-            File.WriteAllBytes(Recv("dev/mtd8"), _mtd8);
+            Receiver.Shell("cd /; rm -rf /media/sda1/ba /media/sda1/UFS_Images /media/sda1/partfile /root/ba /root/ba.tar.gz /tmp/ba.log /data/keys /data/emu; echo Flash >/tmp/ba.booted");
+            File.WriteAllBytes(Receiver.HostPath("dev/mtd7"), _mtd7);
+            File.WriteAllBytes(Receiver.HostPath("dev/mtd8"), _mtd8);
             Directory.Delete(_tmp, true);
-        }
-
-        /// <summary>Runs the command on the receiver and returns its output lines.</summary>
-        private static string[] Sh(string cmd)
-        {
-            TelnetConnection tn = Common.GetTelnetConnection();
-            try
-            {
-                return Common.GetTelnetResponseFromCommand(tn, cmd);
-            }
-            finally
-            {
-                tn.Disconnect();
-            }
         }
 
         private static bool Exists(string path)
         {
-            return Sh("test -e \"" + path + "\"; echo $?")[0] == "0";
+            return Receiver.Shell("test -e \"" + path + "\"; echo $?")[0] == "0";
         }
 
         /// <summary>The stand-in's archive of that name, written beside the program.</summary>
@@ -104,22 +78,6 @@ namespace ELVELIA.Tests
             Process p = Process.Start("/bin/sh", string.Format("-c \"cd '{0}' && chmod -R 755 . && tar c{1}f '../{2}' .\"", dir, name.EndsWith(".gz") ? "z" : "", name));
             p.WaitForExit();
             return Path.Combine(_tmp, name);
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
-
-        private static object Get(object target, string field)
-        {
-            for (Type t = target.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(field, Any);
-                if (f != null)
-                    return f.GetValue(target);
-            }
-            return null;
         }
 
         private static BaForm Open()
@@ -152,79 +110,7 @@ namespace ELVELIA.Tests
 
         private static ToolStripMenuItem Menu(BaForm frm, string name)
         {
-            return (ToolStripMenuItem)Get(frm, name);
-        }
-
-        /// <summary>
-        /// Runs act while a timer answers the modal dialogs it opens, in turn from answers: a
-        /// message box (its text is noted) gets the button with the answer's text, an InputForm
-        /// the answer as text and OK, a file dialog the answer as file name and Open/Save (null:
-        /// Cancel); an Action&lt;Form&gt; handles and closes any dialog itself. All answers must
-        /// be used. Returns the message box texts.
-        /// </summary>
-        private static List<string> Modal(Action act, params object[] answers)
-        {
-            List<string> boxes = new List<string>();
-            Queue<object> queue = new Queue<object>(answers);
-            Exception error = null;
-            Timer t = new Timer();
-            t.Interval = 100;
-            t.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (!f.Modal || !f.Visible)
-                        continue;
-                    object answer = queue.Count > 0 ? queue.Dequeue() : null;
-                    string text = answer as string;
-                    if (answer is Action<Form>)
-                    {
-                        try
-                        {
-                            ((Action<Form>)answer)(f);
-                        }
-                        catch (Exception e)
-                        {
-                            error = error ?? e;
-                            f.Close();
-                        }
-                    }
-                    else if (f is InputForm)
-                    {
-                        Find<TextBox>(f, "txtInput").Text = text;
-                        Find<Button>(f, text == null ? "btnCancel" : "btnOk").PerformClick();
-                    }
-                    else if (f.GetType().Name == "DialogForm")
-                    {
-                        object dlg = Get(f, "owner");
-                        ((ComboBox)Get(dlg, "fileNameComboBox")).Text = text;
-                        ((Button)Get(dlg, text == null ? "cancelButton" : "openSaveButton")).PerformClick();
-                    }
-                    else if (f.GetType().Name == "MessageBoxForm")
-                    {
-                        boxes.Add((string)Get(f, "msgbox_text"));
-                        Button b = f.Controls.OfType<Button>().FirstOrDefault(x => text == null || x.Text.Replace("&", "") == text);
-                        b.PerformClick();
-                    }
-                    else
-                        f.Close();
-                    break;
-                }
-            };
-            t.Start();
-            try
-            {
-                act();
-            }
-            finally
-            {
-                t.Stop();
-                t.Dispose();
-            }
-            if (error != null)
-                throw error;
-            Assert.Empty(queue);
-            return boxes;
+            return (ToolStripMenuItem)Field(frm, name);
         }
 
         /// <summary>The text a TextForm shows, then closes it.</summary>
@@ -246,7 +132,7 @@ namespace ELVELIA.Tests
         public void LoadShowsBaStateAndImageList()
         {
             // df's 1K blocks of the 512 MB disk.
-            long[] df = Sh("df -Pk /media/sda1")[1].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Skip(1).Take(3).Select(long.Parse).ToArray();
+            long[] df = Receiver.Shell("df -Pk /media/sda1")[1].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Skip(1).Take(3).Select(long.Parse).ToArray();
             Assert.InRange(df[0] / 1024, 400, 511);
             using (BaForm frm = Open())
             {
@@ -268,7 +154,7 @@ namespace ELVELIA.Tests
         public void InfoParsingTakesColumnsAndLineOffsets()
         {
             // Booted from a partition image (as the boot notes it), a flash image booted next.
-            Sh("cd /media/sda1/ba && mkdir ba/Flashcopy 'ba/Part One' && printf 'BADEVICE=/dev/sda2\\nBADEVID=0:2\\n' >'ba/Part One/bootp.conf'"
+            Receiver.Shell("cd /media/sda1/ba && mkdir ba/Flashcopy 'ba/Part One' && printf 'BADEVICE=/dev/sda2\\nBADEVID=0:2\\n' >'ba/Part One/bootp.conf'"
                 + " && echo Flashcopy >.baboot && echo 'Part One' >/tmp/ba.booted");
             using (BaForm frm = Open())
             {
@@ -299,17 +185,17 @@ namespace ELVELIA.Tests
                 Assert.False(Find<Button>(frm, "btnBaBl2Active").Enabled);
                 Assert.False(Find<Button>(frm, "btnBaBl2Inactive").Enabled);
 
-                File.Copy(Path.Combine(State, "payload/bl2/bl2.cfg"), Recv("dev/mtd8"), true);
-                Sh("echo '/dev/mtd7 0 0x10000 0x20000' >/tmp/fw_env.config; /media/sda1/ba/tools/fw_setenv bootcmd nand boot");
+                File.Copy(Path.Combine(Receiver.State, "payload/bl2/bl2.cfg"), Receiver.HostPath("dev/mtd8"), true);
+                Receiver.Shell("echo '/dev/mtd7 0 0x10000 0x20000' >/tmp/fw_env.config; /media/sda1/ba/tools/fw_setenv bootcmd nand boot");
                 Click(frm, "btnBaRefresh");
                 Assert.Equal("Unknown status", Text(frm, "lblBl2Active"));
                 Assert.True(Find<Button>(frm, "btnBaBl2Active").Enabled);
                 Assert.True(Find<Button>(frm, "btnBaBl2Inactive").Enabled);
 
                 // BA gone from the disk.
-                Sh("rm -rf /media/sda1/ba");
+                Receiver.Shell("rm -rf /media/sda1/ba");
                 Click(frm, "btnBaRefresh");
-                Assert.Equal(1, Get(frm, "_bl2Status"));
+                Assert.Equal(1, Field(frm, "_bl2Status"));
                 Assert.False(Find<Button>(frm, "btnBaBl2Active").Enabled);
                 Assert.False(Find<Button>(frm, "btnBaBl2Inactive").Enabled);
             }
@@ -318,20 +204,20 @@ namespace ELVELIA.Tests
         [Fact]
         public void Bl2SwitchesOnAndOff()
         {
-            File.Copy(Path.Combine(State, "payload/bl2/bl2.cfg"), Recv("dev/mtd8"), true);
-            Sh("echo '/dev/mtd7 0 0x10000 0x20000' >/tmp/fw_env.config; /media/sda1/ba/tools/fw_setenv ba2cmd run x");
+            File.Copy(Path.Combine(Receiver.State, "payload/bl2/bl2.cfg"), Receiver.HostPath("dev/mtd8"), true);
+            Receiver.Shell("echo '/dev/mtd7 0 0x10000 0x20000' >/tmp/fw_env.config; /media/sda1/ba/tools/fw_setenv ba2cmd run x");
             using (BaForm frm = Open())
             {
                 Assert.Equal("Not active", Text(frm, "lblBl2Active"));
-                List<string> boxes = Modal(() => Click(frm, "btnBaBl2Active"), "OK");
-                Assert.StartsWith("IMPORTANT NOTICE!", boxes[0]);
+                List<string> boxes = Answer(() => Click(frm, "btnBaBl2Active"), "OK");
+                Assert.StartsWith("2nd Bootloader: IMPORTANT NOTICE!", boxes[0]);
                 Assert.Equal("Active", Text(frm, "lblBl2Active"));
-                string env = File.ReadAllText(Recv("dev/mtd7"));
+                string env = File.ReadAllText(Receiver.HostPath("dev/mtd7"));
                 Assert.Contains("bootcmd=run ba2cmd; bootm a0040000\0", env);
 
-                Assert.Empty(Modal(() => Click(frm, "btnBaBl2Inactive")));
+                Assert.Empty(Answer(() => Click(frm, "btnBaBl2Inactive")));
                 Assert.Equal("Not active", Text(frm, "lblBl2Active"));
-                env = File.ReadAllText(Recv("dev/mtd7"));
+                env = File.ReadAllText(Receiver.HostPath("dev/mtd7"));
                 Assert.Contains("\0bootcmd=bootm a0040000\0", env);
                 Assert.DoesNotContain("ba2cmd=", env);
             }
@@ -372,9 +258,12 @@ namespace ELVELIA.Tests
                 using (BaForm frm = Open())
                 {
                     ListView srv = Find<ListView>(frm, "lvServerImages");
+                    // Each refresh reads the list from the server again.
+                    Click(frm, "btnBaRefresh");
+                    Click(frm, "btnBaRefresh");
                     Assert.Equal(new[] { "SrvImg.tar.gz" }, srv.Items.Cast<ListViewItem>().Select(i => i.Text));
                     srv.Items[0].Selected = true;
-                    Modal(() => Click(frm, "btnBaSrvInstall"), "SrvImg", "No");
+                    Answer(() => Click(frm, "btnBaSrvInstall"), "SrvImg", "No");
                     Assert.True(File.Exists(local));
                     Assert.Contains("SrvImg", Names(frm));
                     Assert.True(Exists("/media/sda1/ba/ba/SrvImg/data/srvfile"));
@@ -396,7 +285,7 @@ namespace ELVELIA.Tests
             using (BaForm frm = Open())
             {
                 string proposed = null;
-                Modal(() => Menu(frm, "mnuImageNewBAImage").PerformClick(), file,
+                Answer(() => Menu(frm, "mnuImageNewBAImage").PerformClick(), file,
                     (Action<Form>)(f => { proposed = Find<TextBox>(f, "txtInput").Text; Find<Button>(f, "btnOk").PerformClick(); }), "Yes");
                 Assert.Equal("New_Img", proposed);
                 Assert.Contains("New_Img", Names(frm));
@@ -415,7 +304,7 @@ namespace ELVELIA.Tests
             File.WriteAllText(file, "kernel");
             using (BaForm frm = Open())
             {
-                Modal(() => Menu(frm, "mnuImageNewFlashImage").PerformClick(), file, "FlashImg", "No");
+                Answer(() => Menu(frm, "mnuImageNewFlashImage").PerformClick(), file, "FlashImg", "No");
                 Assert.Contains("FlashImg", Names(frm));
                 Assert.True(Exists("/media/sda1/ba/ba/FlashImg/kernel.img"));
                 Assert.False(Exists("/media/sda1/UFS_Images/imgtemp"));
@@ -428,7 +317,7 @@ namespace ELVELIA.Tests
             string file = Archive("part.tar", "partfile=1");
             using (BaForm frm = Open())
             {
-                Modal(() => Menu(frm, "mnuImageNewPartitionImage").PerformClick(), file, (Action<Form>)(f =>
+                Answer(() => Menu(frm, "mnuImageNewPartitionImage").PerformClick(), file, (Action<Form>)(f =>
                 {
                     Assert.Equal("part", Find<TextBox>(f, "txtName").Text);
                     Find<TextBox>(f, "txtName").Text = "Part Img";
@@ -445,13 +334,12 @@ namespace ELVELIA.Tests
         [Fact]
         public void EditingPartitionConfigRoundTrips()
         {
-            Sh("mkdir /media/sda1/ba/ba/Part1 && echo BADEVICE=/dev/sda1 >/media/sda1/ba/ba/Part1/bootp.conf");
+            Receiver.Shell("mkdir /media/sda1/ba/ba/Part1 && echo BADEVICE=/dev/sda1 >/media/sda1/ba/ba/Part1/bootp.conf");
             using (BaForm frm = Open())
             {
                 Select(frm, "Part1");
-                MethodInfo activate = typeof(ListView).GetMethod("OnItemActivate", Any);
                 string[] shown = null;
-                Modal(() => activate.Invoke(Images(frm), new object[] { EventArgs.Empty }), (Action<Form>)(f =>
+                Answer(() => Call(Images(frm), "OnItemActivate", EventArgs.Empty), (Action<Form>)(f =>
                 {
                     Assert.Equal("/dev/sda1", Find<ComboBox>(f, "cboBlUsbDevice").Text);
                     Assert.False(Find<TextBox>(f, "txtName").Enabled);
@@ -463,12 +351,12 @@ namespace ELVELIA.Tests
                     Find<TextBox>(f, "txtServerIp").Text = "10.0.0.2";
                     Find<Button>(f, "btnOk").PerformClick();
                 }));
-                string[] cfg = Sh("cat /media/sda1/ba/ba/Part1/bootp.conf");
+                string[] cfg = Receiver.Shell("cat /media/sda1/ba/ba/Part1/bootp.conf");
                 Assert.Equal(new[] { "ASSIGNUSBDEVICES=y", "MOUNTDIFFERENT=2", "BADEVICE=/dev/sdb3", "BADEVID=1:3", "IPADDR=10.0.0.5", "SERVERIP=10.0.0.2", "GATEWAY=10.0.0.1" }, cfg.Take(7));
                 Assert.Equal("BOOTCMD=usb reset;usb reset;ext2load usb $badevid a5000000 boot/uImage;bootm a5000000", cfg[8]);
 
                 // Read back as written.
-                Modal(() => activate.Invoke(Images(frm), new object[] { EventArgs.Empty }), (Action<Form>)(f =>
+                Answer(() => Call(Images(frm), "OnItemActivate", EventArgs.Empty), (Action<Form>)(f =>
                 {
                     shown = new[] { Find<ComboBox>(f, "cboBlUsbDevice").Text, Find<CheckBox>(f, "chkAssignDevice").Checked.ToString(),
                         Find<ComboBox>(f, "cboMountDifferent").SelectedIndex.ToString(), Find<TextBox>(f, "txtReceiverIp").Text,
@@ -485,7 +373,7 @@ namespace ELVELIA.Tests
             string file = Written("barry-allen-update.tar.gz");
             using (BaForm frm = Open())
             {
-                Modal(() => Click(frm, "btnBaUpdate"), file);
+                Answer(() => Click(frm, "btnBaUpdate"), file);
                 Assert.StartsWith("UFS-910 Barry Allen Version 3.1.0 ", Text(frm, "lblBaVersion"));
             }
         }
@@ -496,11 +384,11 @@ namespace ELVELIA.Tests
         {
             using (BaForm frm = Open())
             {
-                Assert.Equal(new[] { "Der Receiver wurde für Barry Allen gepatched!" }, Modal(() => Click(frm, "btnBaPatch"), "OK"));
-                Assert.Contains("\0baflag=1\0", File.ReadAllText(Recv("dev/mtd7")));
-                Assert.Equal(new[] { "Barry Allen wurde vom Receiver entfernt!" }, Modal(() => Click(frm, "btnBaUnInstall"), "OK"));
+                Assert.Equal(new[] { "Patch: Der Receiver wurde für Barry Allen gepatched!" }, Answer(() => Click(frm, "btnBaPatch"), "OK"));
+                Assert.Contains("\0baflag=1\0", File.ReadAllText(Receiver.HostPath("dev/mtd7")));
+                Assert.Equal(new[] { "Deinstallation: Barry Allen wurde vom Receiver entfernt!" }, Answer(() => Click(frm, "btnBaUnInstall"), "OK"));
                 Assert.False(Exists("/media/sda1/ba"));
-                Assert.Equal(new[] { "Patchen fehlgeschlagen!" }, Modal(() => Click(frm, "btnBaPatch"), "OK"));
+                Assert.Equal(new[] { "Patch: Patchen fehlgeschlagen!" }, Answer(() => Click(frm, "btnBaPatch"), "OK"));
             }
         }
 
@@ -510,7 +398,7 @@ namespace ELVELIA.Tests
             string file = Written("barry-allen-bootmenu.tar.gz");
             using (BaForm frm = Open())
             {
-                Assert.Equal(new[] { "Das Bootmenü wurde installiert!" }, Modal(() => Click(frm, "btnBaBootmenu"), file, "OK"));
+                Assert.Equal(new[] { "Bootmenu installieren: Das Bootmenü wurde installiert!" }, Answer(() => Click(frm, "btnBaBootmenu"), file, "OK"));
                 Assert.Equal("Installiert", Text(frm, "lblBootmenuInstalled"));
                 Assert.True(Exists("/media/sda1/ba/baboot/bootinstall.sh"));
             }
@@ -522,8 +410,8 @@ namespace ELVELIA.Tests
             using (BaForm frm = Open())
             {
                 List<string> shown = new List<string>();
-                Modal(() => Click(frm, "btnShowLog"), ReadText(shown));
-                Modal(() => Click(frm, "btnShowBaLog"), ReadText(shown));
+                Answer(() => Click(frm, "btnShowLog"), ReadText(shown));
+                Answer(() => Click(frm, "btnShowBaLog"), ReadText(shown));
                 Assert.Contains("UFS-910 Barry Allen Version 3.0.17", shown[0]);
                 Assert.Equal("install\ninfo", shown[1]);
             }
@@ -535,8 +423,8 @@ namespace ELVELIA.Tests
             using (BaForm frm = Open())
             {
                 Select(frm, "Img1");
-                List<string> boxes = Modal(() => Menu(frm, "mnuImageActivate").PerformClick(), "OK");
-                Assert.Equal(new[] { "Das gewählte Image wird beim nächsten Start des Receivers verwendet!" }, boxes);
+                List<string> boxes = Answer(() => Menu(frm, "mnuImageActivate").PerformClick(), "OK");
+                Assert.Equal(new[] { "Image wechseln: Das gewählte Image wird beim nächsten Start des Receivers verwendet!" }, boxes);
                 Assert.True(Images(frm).Items.Cast<ListViewItem>().First(i => i.Text == "Img1").Font.Bold);
                 Assert.False(Images(frm).Items[0].Font.Bold);
             }
@@ -548,7 +436,7 @@ namespace ELVELIA.Tests
             using (BaForm frm = Open())
             {
                 Select(frm, "Img1");
-                Modal(() => Menu(frm, "mnuImageRename").PerformClick(), " My 'Img;$ ");
+                Answer(() => Menu(frm, "mnuImageRename").PerformClick(), " My 'Img;$ ");
                 Assert.Equal(new[] { "Flash", "My_Img" }, Names(frm));
             }
         }
@@ -559,9 +447,9 @@ namespace ELVELIA.Tests
             using (BaForm frm = Open())
             {
                 Select(frm, "Img1");
-                Modal(() => Menu(frm, "mnuImageDelete").PerformClick(), "No");
+                Answer(() => Menu(frm, "mnuImageDelete").PerformClick(), "No");
                 Assert.True(Exists("/media/sda1/ba/ba/Img1"));
-                Modal(() => Menu(frm, "mnuImageDelete").PerformClick(), "Yes");
+                Answer(() => Menu(frm, "mnuImageDelete").PerformClick(), "Yes");
                 Assert.Equal(new[] { "Flash" }, Names(frm));
                 Assert.False(Exists("/media/sda1/ba/ba/Img1"));
             }
@@ -574,7 +462,7 @@ namespace ELVELIA.Tests
             {
                 Select(frm, "Img1");
                 string proposed = null;
-                Modal(() => Menu(frm, "mnuImageCopy").PerformClick(), (Action<Form>)(f =>
+                Answer(() => Menu(frm, "mnuImageCopy").PerformClick(), (Action<Form>)(f =>
                 {
                     proposed = Find<TextBox>(f, "txtInput").Text;
                     Find<Button>(f, "btnOk").PerformClick();
@@ -591,7 +479,7 @@ namespace ELVELIA.Tests
             using (BaForm frm = Open())
             {
                 Select(frm, "Img1");
-                Assert.Empty(Modal(() => Menu(frm, "mnuImageBackup").PerformClick(), file));
+                Assert.Empty(Answer(() => Menu(frm, "mnuImageBackup").PerformClick(), file));
                 byte[] data = File.ReadAllBytes(file);
                 Assert.Equal(new byte[] { 0x1f, 0x8b }, data.Take(2));
                 Assert.False(Exists("/media/sda1/UFS_Images/backup.tar.gz"));
@@ -604,7 +492,7 @@ namespace ELVELIA.Tests
             using (BaForm frm = Open())
             {
                 Select(frm, "Flash");
-                Modal(() => Menu(frm, "mnuImageSettingsCopy").PerformClick(), (Action<Form>)(f =>
+                Answer(() => Menu(frm, "mnuImageSettingsCopy").PerformClick(), (Action<Form>)(f =>
                 {
                     Assert.Equal(new[] { "Img1" }, Find<ComboBox>(f, "cboTargetImage").Items.Cast<string>());
                     Find<Button>(f, "btnOk").PerformClick();
@@ -623,10 +511,10 @@ namespace ELVELIA.Tests
             using (BaForm frm = Open())
             {
                 Select(frm, "Flash");
-                Assert.Empty(Modal(() => Menu(frm, "mnuImageSettingsBackup").PerformClick(), file));
+                Assert.Empty(Answer(() => Menu(frm, "mnuImageSettingsBackup").PerformClick(), file));
                 Assert.True(File.Exists(file));
                 Select(frm, "Img1");
-                Assert.Empty(Modal(() => Menu(frm, "mnuImageSettingsRestore").PerformClick(), file));
+                Assert.Empty(Answer(() => Menu(frm, "mnuImageSettingsRestore").PerformClick(), file));
                 Assert.True(Exists("/media/sda1/ba/ba/Img1/data/keys/SoftCam.Key"));
                 Assert.False(Exists("/media/sda1/ba/ba/Img1/data/emu/emu.sh"));
             }
@@ -638,7 +526,7 @@ namespace ELVELIA.Tests
             using (BaForm frm = Open())
             {
                 Assert.True(Menu(frm, "mnuImageFlashcopy").Enabled);
-                Assert.Empty(Modal(() => Menu(frm, "mnuImageFlashcopy").PerformClick()));
+                Assert.Empty(Answer(() => Menu(frm, "mnuImageFlashcopy").PerformClick()));
                 Assert.Contains("Flashcopy", Names(frm));
                 Assert.False(Menu(frm, "mnuImageFlashcopy").Enabled);
             }

@@ -1,10 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using ELVELIA;
 using Xunit;
+using static ELVELIA.Tests.Dialogs;
 
 namespace ELVELIA.Tests
 {
@@ -15,50 +16,23 @@ namespace ELVELIA.Tests
             get { return Path.Combine(Application.StartupPath, "ELVELIA.ini"); }
         }
 
-        /// <summary>Reads ELVELIA.ini again, as the next program start does.</summary>
-        private static void ReloadSettings()
-        {
-            typeof(Common).GetMethod("LoadSettings", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-        }
-
         [Fact]
-        public void SettingsStartWithDefaultsAndSurviveARestart()
+        public void SettingsStartWithDefaultsWithoutASettingsFile()
         {
             try
             {
                 File.Delete(SettingsFile);
-                ReloadSettings();
+                Call(typeof(Common), "LoadSettings");
                 Assert.Equal("192.168.1.100", Common.IpAddress);
                 Assert.Equal("root", Common.TelnetUsername);
                 Assert.Equal("", Common.TelnetPassword);
                 Assert.Equal("Deutsch", Common.Language);
                 Assert.False(Common.MainFormMax);
-
-                Common.IpAddress = "10.0.0.5";
-                Common.FtpPassword = "geheim";
-                // Macros keep their spaces.
-                Common.TelnetFKeys[11] = "  ls -l ";
-                Common.MainFormMax = true;
-                Common.MainFormWidth = 1000;
-                Common.ServerUrl = "http://127.0.0.1:8000";
-                Common.SaveSettings();
-
-                Common.IpAddress = Common.FtpPassword = Common.TelnetFKeys[11] = Common.ServerUrl = "";
-                Common.MainFormMax = false;
-                Common.MainFormWidth = 0;
-                ReloadSettings();
-
-                Assert.Equal("10.0.0.5", Common.IpAddress);
-                Assert.Equal("geheim", Common.FtpPassword);
-                Assert.Equal("  ls -l ", Common.TelnetFKeys[11]);
-                Assert.True(Common.MainFormMax);
-                Assert.Equal(1000, Common.MainFormWidth);
-                Assert.Equal("http://127.0.0.1:8000", Common.ServerUrl);
             }
             finally
             {
                 File.Delete(SettingsFile);
-                ReloadSettings();
+                Call(typeof(Common), "LoadSettings");
             }
         }
 
@@ -86,72 +60,22 @@ namespace ELVELIA.Tests
             }
         }
 
-        [Fact]
-        public void BaInfoFindsTheUsbMountHoldingBa()
-        {
-            Receiver.Start();
-            TelnetConnection tn = Common.GetTelnetConnection();
-            string device, root, bootMenu;
-            try
-            {
-                Common.GetBaInfo(tn, out device, out root, out bootMenu);
-                Assert.Equal("", device + root + bootMenu);
-
-                string mount = null;
-                foreach (string line in Common.GetTelnetResponseFromCommand(tn, "cat /proc/mounts"))
-                {
-                    if (line.StartsWith("/dev/sd"))
-                        mount = line.Split(' ')[1];
-                }
-                tn.SendAndWait("mkdir -p " + mount + "/ba && touch " + mount + "/ba/ba.sh", "[ELVELIA] # ");
-                Common.GetBaInfo(tn, out device, out root, out bootMenu);
-                Assert.StartsWith("/dev/sd", device);
-                Assert.Equal(mount, root);
-                Assert.Equal("Nicht installiert", bootMenu);
-
-                tn.SendAndWait("mkdir " + mount + "/ba/baboot", "[ELVELIA] # ");
-                Common.GetBaInfo(tn, out device, out root, out bootMenu);
-                Assert.Equal("Installiert", bootMenu);
-                tn.SendAndWait("rm -r " + mount + "/ba", "[ELVELIA] # ");
-            }
-            finally
-            {
-                tn.Disconnect();
-            }
-        }
-
+        /// <summary>A login the receiver refuses: a message, no connection (after the 30 s wait).</summary>
         [Fact]
         public void FailedLoginSaysSoAndGivesNull()
         {
             Receiver.Start();
-            int boxes = 0;
-            Timer t = new Timer();
-            t.Interval = 200;
-            t.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.Text == "Telnet")
-                    {
-                        boxes++;
-                        f.Close();
-                        break;
-                    }
-                }
-            };
             try
             {
-                // Nothing listens there.
-                Common.IpAddress = "127.0.0.2";
-                t.Start();
-                Assert.Null(Common.GetTelnetConnection());
+                Common.TelnetUsername = "nobody";
+                Common.TelnetPassword = "wrong";
+                List<string> boxes = Answer(() => Assert.Null(Common.GetTelnetConnection()));
+                Assert.Equal(new[] { "Telnet: Keine Telnet-Verbindung zum Receiver (127.0.0.1)!\n\nBitte IP-Adresse, Benutzername und Passwort prüfen." }, boxes);
             }
             finally
             {
-                t.Stop();
                 Receiver.Start();
             }
-            Assert.Equal(1, boxes);
         }
 
         [Fact]

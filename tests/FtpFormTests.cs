@@ -1,27 +1,15 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ELVELIA;
 using Xunit;
+using static ELVELIA.Tests.Dialogs;
 
 namespace ELVELIA.Tests
 {
     public class FtpFormTests
     {
-        private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
-
-        private static object Field(object target, string name)
-        {
-            return target.GetType().GetField(name, Any).GetValue(target);
-        }
-
         private static void Select(ListView lv, string name)
         {
             foreach (ListViewItem item in lv.Items)
@@ -31,40 +19,6 @@ namespace ELVELIA.Tests
         private static ListViewItem Item(ListView lv, string name)
         {
             return lv.Items.Cast<ListViewItem>().FirstOrDefault(i => i.Text == name);
-        }
-
-        /// <summary>
-        /// Runs act while a timer answers the dialog it opens: an InputForm gets the text, a
-        /// TextEditForm gets the text as its lines and is saved.
-        /// </summary>
-        private static void Answer(Action act, string text)
-        {
-            Timer t = new Timer();
-            t.Interval = 200;
-            t.Tick += delegate
-            {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
-                if (f is InputForm)
-                {
-                    Find<TextBox>(f, "txtInput").Text = text;
-                    Find<Button>(f, "btnOk").PerformClick();
-                }
-                else if (f is TextEditForm)
-                {
-                    ((TextEditForm)f).EditorLines = new[] { text };
-                    ((ToolStripButton)Field(f, "tsbSave")).PerformClick();
-                }
-            };
-            t.Start();
-            try
-            {
-                act();
-            }
-            finally
-            {
-                t.Stop();
-                t.Dispose();
-            }
         }
 
         [Fact]
@@ -91,7 +45,7 @@ namespace ELVELIA.Tests
 
                     // Into /tmp on the receiver: the path box follows and ".." leads back.
                     Select(ftp, "tmp");
-                    typeof(FtpForm).GetMethod("lvFtp_ItemActivate", Any).Invoke(frm, new object[] { ftp, EventArgs.Empty });
+                    Call(frm, "lvFtp_ItemActivate", ftp, EventArgs.Empty);
                     Assert.Equal("/tmp", path.Text);
                     Assert.Equal("..", ftp.Items[0].Text);
 
@@ -125,7 +79,11 @@ namespace ELVELIA.Tests
 
                     // Edit: the saved text goes back with Unix line ends.
                     Select(ftp, "edit.txt");
-                    Answer(() => ((ToolStripMenuItem)Field(frm, "mnuFtpEditFile")).PerformClick(), "edited");
+                    Answer(() => ((ToolStripMenuItem)Field(frm, "mnuFtpEditFile")).PerformClick(), (Action<Form>)(f =>
+                    {
+                        ((TextEditForm)f).EditorLines = new[] { "edited" };
+                        ((ToolStripButton)Field(f, "tsbSave")).PerformClick();
+                    }));
                     File.Delete(Path.Combine(local, "edit.txt"));
                     Select(ftp, "edit.txt");
                     Find<Button>(frm, "btnFromFtp").PerformClick();
@@ -133,7 +91,7 @@ namespace ELVELIA.Tests
 
                     // Shift+Delete deletes without asking.
                     Select(ftp, "up.bin");
-                    typeof(FtpForm).GetMethod("lvFtp_KeyDown", Any).Invoke(frm, new object[] { ftp, new KeyEventArgs(Keys.Delete | Keys.Shift) });
+                    Call(frm, "lvFtp_KeyDown", ftp, new KeyEventArgs(Keys.Delete | Keys.Shift));
                     Assert.Null(Item(ftp, "up.bin"));
 
                     // A reconnect (after an IP change) comes back to the same folder.
@@ -147,6 +105,24 @@ namespace ELVELIA.Tests
                 Directory.SetCurrentDirectory(cwd);
                 Directory.Delete(local, true);
             }
+        }
+
+        /// <summary>
+        /// FTP listing lines: the name is what follows the date, spaces and all; links keep their
+        /// type "l" (the FTP tab neither downloads nor edits them); short lines give null.
+        /// </summary>
+        [Fact]
+        public void FtpListingLinesGiveTheirEntries()
+        {
+            FtpDirEntry file = FtpDirEntry.GetFromString("-rw-r--r--   1 root     root     16515072 Dec 13  2025 my  image.bin");
+            Assert.Equal("my  image.bin", file.Name);
+
+            FtpDirEntry link = FtpDirEntry.GetFromString("lrwxrwxrwx   1 root     root            7 Dec 13 11:27 lib -> usr/lib");
+            Assert.Equal("l", link.EntryType);
+            Assert.False(link.IsDirectory);
+            Assert.Equal("lib -> usr/lib", link.Name);
+
+            Assert.Null(FtpDirEntry.GetFromString("total 12"));
         }
     }
 }

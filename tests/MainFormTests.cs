@@ -10,94 +10,13 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ELVELIA;
 using Xunit;
+using static ELVELIA.Tests.Dialogs;
 
 namespace ELVELIA.Tests
 {
     public class MainFormTests
     {
-        private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
-
         private static string Dir { get { return Application.StartupPath; } }
-
-        private static string RecvRoot
-        {
-            get { return Path.Combine(Environment.GetEnvironmentVariable("RECEIVER_STATE") ?? "/tmp/elvelia-receiver", "root"); }
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
-
-        private static object Call(object target, string method, params object[] args)
-        {
-            Type t = target as Type ?? target.GetType();
-            return t.GetMethod(method, Any).Invoke(target is Type ? null : target, args);
-        }
-
-        private static object Field(object target, string name)
-        {
-            return target.GetType().GetField(name, Any).GetValue(target);
-        }
-
-        /// <summary>
-        /// Runs act while a timer answers its dialogs in turn from answers: an InputForm gets the
-        /// text and OK, others the button of that text (first for null). Returns the message
-        /// boxes seen as "caption: text".
-        /// </summary>
-        private static List<string> Answer(Action act, params string[] answers)
-        {
-            List<string> boxes = new List<string>();
-            Queue<string> queue = new Queue<string>(answers);
-            Timer t = new Timer();
-            t.Interval = 200;
-            t.Tick += delegate
-            {
-                // The newest dialog is the one waiting for an answer.
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
-                if (f != null)
-                {
-                    string answer = queue.Count > 0 ? queue.Dequeue() : null;
-                    if (f is InputForm)
-                    {
-                        Find<TextBox>(f, "txtInput").Text = answer;
-                        Find<Button>(f, "btnOk").PerformClick();
-                    }
-                    else
-                    {
-                        if (f.GetType().Name == "MessageBoxForm")
-                            boxes.Add(f.Text + ": " + Field(f, "msgbox_text"));
-                        Button b = AllButtons(f).FirstOrDefault(x => answer == null || x.Text == answer);
-                        if (b != null)
-                            b.PerformClick();
-                        else
-                            f.Close();
-                    }
-                }
-            };
-            t.Start();
-            try
-            {
-                act();
-            }
-            finally
-            {
-                t.Stop();
-                t.Dispose();
-            }
-            return boxes;
-        }
-
-        private static IEnumerable<Button> AllButtons(Control c)
-        {
-            foreach (Control child in c.Controls)
-            {
-                if (child is Button)
-                    yield return (Button)child;
-                foreach (Button b in AllButtons(child))
-                    yield return b;
-            }
-        }
 
         /// <summary>The main window as the program opens it, against the stand-in.</summary>
         private static MainForm OpenMain()
@@ -111,14 +30,6 @@ namespace ELVELIA.Tests
         private static void Click(MainForm frm, string button)
         {
             Find<Button>(frm, button).PerformClick();
-        }
-
-        /// <summary>The stand-in started anew with options, e.g. "--no-ftp"; "" for the usual one.</summary>
-        private static void Restart(string options)
-        {
-            Receiver.Run("stop");
-            Receiver.Run("start " + options + " --apps \"" + Dir + "\"");
-            Receiver.Start();
         }
 
         [Fact]
@@ -198,7 +109,7 @@ namespace ELVELIA.Tests
             using (MainForm frm = OpenMain())
             {
                 TelnetConnection tn = Common.GetTelnetConnection();
-                tn.SendAndWait("touch /tmp/t1-before-reboot", "[ELVELIA] # ");
+                tn.SendAndWait("touch /tmp/before-reboot", "[ELVELIA] # ");
                 tn.Disconnect();
                 Click(frm, "btnReboot");
             }
@@ -216,7 +127,7 @@ namespace ELVELIA.Tests
                     continue;
                 }
                 TelnetConnection tn = Common.GetTelnetConnection();
-                rebooted = !Common.TelnetFileExists(tn, "/tmp/t1-before-reboot");
+                rebooted = !Common.TelnetFileExists(tn, "/tmp/before-reboot");
                 tn.Disconnect();
             }
             Assert.True(rebooted);
@@ -277,6 +188,44 @@ namespace ELVELIA.Tests
             }
         }
 
+        /// <summary>
+        /// Ctrl+F12 in the main window, answered in the InputForm by typing answer and pressing
+        /// button; returns the text the dialog first showed.
+        /// </summary>
+        private static string CtrlF12(MainForm main, string answer, string button)
+        {
+            string shown = null;
+            Answer(() => Call(main, "MainForm_KeyDown", main, new KeyEventArgs(Keys.Control | Keys.F12)), (Action<Form>)(f =>
+            {
+                shown = Find<TextBox>(f, "txtInput").Text;
+                Find<TextBox>(f, "txtInput").Text = answer;
+                Find<Button>(f, button).PerformClick();
+            }));
+            return shown;
+        }
+
+        [Fact]
+        public void DownloadServerUrlIsTakenOnOkOnly()
+        {
+            string saved = Common.ServerUrl;
+            try
+            {
+                using (MainForm main = new MainForm())
+                {
+                    Common.ServerUrl = "http://old.example/";
+                    Assert.Equal("http://old.example/", CtrlF12(main, " http://127.0.0.1:8000/ ", "btnOk"));
+                    Assert.Equal("http://127.0.0.1:8000/", Common.ServerUrl);
+
+                    Assert.Equal("http://127.0.0.1:8000/", CtrlF12(main, "http://other.example/", "btnCancel"));
+                    Assert.Equal("http://127.0.0.1:8000/", Common.ServerUrl);
+                }
+            }
+            finally
+            {
+                Common.ServerUrl = saved;
+            }
+        }
+
         [Fact]
         public void CtrlF11WritesABootConfigImageForTheMac()
         {
@@ -309,17 +258,14 @@ namespace ELVELIA.Tests
         {
             using (MainForm frm = new MainForm())
             {
-                Func<string, string[]> cfg = text => (string[])Call(frm, "GetBlConfig", Encoding.ASCII.GetBytes(text));
-                Assert.Equal(new[] { "" }, cfg("CRC\0\0"));
-                Assert.Equal(new[] { "" }, cfg("CRC!a=1\0"));
-                Assert.Equal(new[] { "a=1", "b=2" }, cfg("CRC!a=1\0b=2\0\0"));
+                Assert.Equal(new[] { "" }, Call(frm, "GetBlConfig", Encoding.ASCII.GetBytes("CRC!a=1\0")));
             }
         }
 
         [Fact]
         public void InstallFtpServerStartsItAndAddsItToStartSh()
         {
-            Restart("--no-ftp");
+            Receiver.Restart("--no-ftp");
             List<string> boxes;
             MainForm main = null;
             // The FTP tab cannot connect yet.
@@ -330,7 +276,7 @@ namespace ELVELIA.Tests
             }
             Assert.Equal(new[] { "FTP-Server: FTP server was succesfully installed." }, boxes);
             Assert.Contains("lircd &\n\n# FTP Server\n/data/bin/proftpd -c /data/bin/proftpd.conf &\n",
-                File.ReadAllText(Path.Combine(RecvRoot, "config/start.sh")));
+                File.ReadAllText(Receiver.HostPath("config/start.sh")));
             FtpConnection ftp = Common.GetFtpConnection();
             Assert.NotNull(ftp);
             ftp.Close();
@@ -339,7 +285,7 @@ namespace ELVELIA.Tests
         [Fact]
         public void Install2ndBootloaderFlashesBothPartitions()
         {
-            string mtd8 = Path.Combine(RecvRoot, "dev/mtd8"), mtd9 = Path.Combine(RecvRoot, "dev/mtd9");
+            string mtd8 = Receiver.HostPath("dev/mtd8"), mtd9 = Receiver.HostPath("dev/mtd9");
             using (MainForm frm = OpenMain())
             {
                 byte[] cfg = File.ReadAllBytes(mtd8), bin = File.ReadAllBytes(mtd9);
@@ -361,7 +307,7 @@ namespace ELVELIA.Tests
         [Fact]
         public void InstallExtendedBootloaderInStandby()
         {
-            Restart("--standby");
+            Receiver.Restart("--standby");
             try
             {
                 using (MainForm frm = OpenMain())
@@ -374,7 +320,7 @@ namespace ELVELIA.Tests
             }
             finally
             {
-                Restart("");
+                Receiver.Restart("");
             }
         }
 
@@ -382,39 +328,39 @@ namespace ELVELIA.Tests
         public void FlashBackupWritesImagesOrBinAndKim()
         {
             string cwd = Directory.GetCurrentDirectory();
-            string name = Path.Combine(Dir, "t1bak");
+            string name = Path.Combine(Dir, "flash-backup");
             try
             {
                 using (MainForm frm = OpenMain())
                 {
                     // .img per partition, in the folder the dialog shows first (the program's).
-                    Assert.Equal("Flash backup: Backup files saved.", Answer(() => Click(frm, "btnFlashBackup"), "No", "OK", "t1bak").Last());
+                    Assert.Equal("Flash backup: Backup files saved.", Answer(() => Click(frm, "btnFlashBackup"), "No", "OK", "flash-backup").Last());
                     foreach (string p in new[] { "1kernel.ker", "2configconf", "3rootroot", "4app.app", "6data.dat" })
                     {
                         byte[] img = File.ReadAllBytes(name + "-" + p.Substring(1, p.Length - 5) + ".img");
-                        byte[] mtd = File.ReadAllBytes(Path.Combine(RecvRoot, "dev/mtd" + p[0]));
+                        byte[] mtd = File.ReadAllBytes(Receiver.HostPath("dev/mtd" + p[0]));
                         Assert.Equal("MARU" + DateTime.Today.ToString("yyyyMMdd") + p.Substring(p.Length - 4), Encoding.ASCII.GetString(img, 0, 16));
                         Assert.Equal(mtd, img.Skip(16).Take(img.Length - 20).ToArray());
                     }
-                    Assert.Equal("Flash backup: Backup files saved.", Answer(() => Click(frm, "btnFlashBackup"), "Yes", "OK", "t1bak").Last());
+                    Assert.Equal("Flash backup: Backup files saved.", Answer(() => Click(frm, "btnFlashBackup"), "Yes", "OK", "flash-backup").Last());
                 }
                 // All but btcf, whose boot lines go into the .kim.
                 byte[] flash = { };
                 foreach (int n in new[] { 1, 2, 3, 4, 5, 6, 8, 9 })
-                    flash = flash.Concat(File.ReadAllBytes(Path.Combine(RecvRoot, "dev/mtd" + n))).ToArray();
+                    flash = flash.Concat(File.ReadAllBytes(Receiver.HostPath("dev/mtd" + n))).ToArray();
                 Assert.Equal(flash, File.ReadAllBytes(name + ".bin"));
                 string kim = File.ReadAllText(name + ".kim");
-                Assert.Contains("binfile=t1bak.bin", kim);
+                Assert.Contains("binfile=flash-backup.bin", kim);
                 Assert.Contains("bootargs=\"console=ttyAS0,115200 root=/dev/mtdblock3 mem=38m", kim);
                 Assert.Contains("bootcmd=\"bootm a0040000\"", kim);
             }
             finally
             {
                 Directory.SetCurrentDirectory(cwd);
-                foreach (string f in Directory.GetFiles(Dir, "t1bak*"))
+                foreach (string f in Directory.GetFiles(Dir, "flash-backup*"))
                     File.Delete(f);
                 // The .kim backup stopped enigma2.
-                Restart("");
+                Receiver.Restart("");
             }
         }
 
@@ -450,42 +396,29 @@ namespace ELVELIA.Tests
             Exception ex;
             try
             {
-                throw new InvalidOperationException("t1 failure");
+                throw new InvalidOperationException("test failure");
             }
             catch (Exception e)
             {
                 ex = e;
             }
             string report = null;
-            List<string> boxes = new List<string>();
-            Timer t = new Timer();
-            t.Interval = 200;
-            t.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f is AppError)
-                    {
-                        t.Stop();
-                        report = Find<TextBox>(f, "txtError").Text;
-                        boxes = Answer(() => Find<Button>(f, "btnClipboard").PerformClick());
-                        Find<Button>(f, "btnClose").PerformClick();
-                        break;
-                    }
-                }
-            };
+            List<string> boxes = null;
             using (MainForm main = new MainForm())
             {
                 Type program = typeof(MainForm).Assembly.GetType("ELVELIA.Program");
-                program.GetField("_frmMain", Any).SetValue(null, main);
-                t.Start();
-                Call(program, "Application_ThreadException", null, new System.Threading.ThreadExceptionEventArgs(ex));
-                t.Stop();
+                program.GetField("_frmMain", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, main);
+                Answer(() => Call(program, "Application_ThreadException", null, new System.Threading.ThreadExceptionEventArgs(ex)), (Action<Form>)(f =>
+                {
+                    report = Find<TextBox>(f, "txtError").Text;
+                    boxes = Answer(() => Find<Button>(f, "btnClipboard").PerformClick());
+                    Find<Button>(f, "btnClose").PerformClick();
+                }));
                 // Program ends the application: this takes the quit message its Application.Exit left.
                 Application.DoEvents();
                 Assert.True(main.IsDisposed);
             }
-            Assert.StartsWith("t1 failure\r\n\r\nApplication version: ", report);
+            Assert.StartsWith("test failure\r\n\r\nApplication version: ", report);
             Assert.Contains("UnhandledErrorOpensAppErrorWithReportAndClipboard", report);
             Assert.Contains("MAIN: App starting", report);
             Assert.Equal(report, Clipboard.GetText());

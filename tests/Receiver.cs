@@ -29,6 +29,18 @@ namespace ELVELIA.Tests
             }
         }
 
+        /// <summary>The stand-in's state folder; its sandbox root is the folder "root" in it.</summary>
+        public static string State
+        {
+            get { return Environment.GetEnvironmentVariable("RECEIVER_STATE") ?? "/tmp/elvelia-receiver"; }
+        }
+
+        /// <summary>A file of the receiver, as this machine sees it.</summary>
+        public static string HostPath(string path)
+        {
+            return Path.Combine(State, "root", path);
+        }
+
         public static void Start()
         {
             if (!_started)
@@ -46,6 +58,28 @@ namespace ELVELIA.Tests
             Common.TelnetPassword = "";
             Common.FtpUsername = "root";
             Common.FtpPassword = "";
+        }
+
+        /// <summary>The stand-in started anew with options, e.g. "--no-ftp"; "" for the usual one.</summary>
+        public static void Restart(string options)
+        {
+            Run("stop");
+            Run("start " + options + " --apps \"" + System.Windows.Forms.Application.StartupPath + "\"");
+            Start();
+        }
+
+        /// <summary>Runs the command on the receiver over telnet and returns its output lines.</summary>
+        public static string[] Shell(string cmd)
+        {
+            TelnetConnection tn = Common.GetTelnetConnection();
+            try
+            {
+                return Common.GetTelnetResponseFromCommand(tn, cmd);
+            }
+            finally
+            {
+                tn.Disconnect();
+            }
         }
 
         /// <summary>Runs the stand-in's command with the given arguments and returns its output.</summary>

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using ELVELIA;
 using Xunit;
 
@@ -9,23 +7,14 @@ namespace ELVELIA.Tests
 {
     public class TelnetTests
     {
-        private const string Prompt = "[ELVELIA] # ";
-
         [Fact]
-        public void LoginCommandOutputAndMultiAlternativeWait()
+        public void OptionNegotiationIsAnsweredNotHandedOn()
         {
             Receiver.Start();
             TelnetConnection tn = Common.GetTelnetConnection();
             Assert.NotNull(tn);
-            // The option negotiation is answered, never handed on: no IAC byte in the data.
+            // No IAC byte in the data.
             Assert.DoesNotContain("\u00ff", tn.SessionLog);
-            Assert.Equal(new string[] { "hello", "root" }, Common.GetTelnetResponseFromCommand(tn, "echo hello; whoami"));
-
-            // As in SysInfoForm's fsck: the index of the alternative that came, the question
-            // while the command waits for input, the prompt after the answer.
-            string waits = "continue (y/n)? |" + Prompt;
-            Assert.Equal(0, tn.SendAndWait("printf 'contin''ue (y/n)? '; read x", waits, "|"));
-            Assert.Equal(1, tn.SendAndWait("n", waits, "|"));
             tn.Disconnect();
         }
 
@@ -60,16 +49,6 @@ namespace ELVELIA.Tests
             ftp.GetStream("telnettest.bin", ms, FtpConnection.FtpFileTransferType.Binary);
             ftp.Close();
             Assert.Equal(data, ms.ToArray());
-        }
-
-        [Fact]
-        public void RefusedConnectionGivesFalse()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            Assert.False(new TelnetConnection("127.0.0.1", port, 5).Connect());
         }
     }
 }

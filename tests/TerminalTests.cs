@@ -1,9 +1,9 @@
 using System;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ELVELIA;
 using Xunit;
+using static ELVELIA.Tests.Dialogs;
 
 namespace ELVELIA.Tests
 {
@@ -103,8 +103,7 @@ namespace ELVELIA.Tests
 
         private static TerminalEmulator.Screen ScreenOf(TelnetForm frm)
         {
-            object te = typeof(TelnetForm).GetField("teTerm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
-            return (TerminalEmulator.Screen)typeof(TerminalEmulator).GetField("_screen", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(te);
+            return (TerminalEmulator.Screen)Field(Field(frm, "teTerm"), "_screen");
         }
 
         private static void WaitForScreen(TelnetForm frm, string text)
@@ -129,14 +128,14 @@ namespace ELVELIA.Tests
                 frm.SetFKeys();
                 frm.Show();
                 WaitForScreen(frm, "login:");
-                Control te = frm.Controls.Find("teTerm", true)[0];
+                Control te = Find<Control>(frm, "teTerm");
                 foreach (char c in "root\r")
-                    typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(te, new object[] { new KeyPressEventArgs(c) });
+                    Call(te, "OnKeyPress", new KeyPressEventArgs(c));
                 WaitForScreen(frm, "/#");
 
-                ((Button)frm.Controls.Find("btnFunc1", true)[0]).PerformClick();
+                Find<Button>(frm, "btnFunc1").PerformClick();
                 WaitForScreen(frm, "button42");
-                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(te, new object[] { new KeyEventArgs(Keys.F2) });
+                Call(te, "OnKeyDown", new KeyEventArgs(Keys.F2));
                 WaitForScreen(frm, "key43");
             }
         }

@@ -3,25 +3,12 @@ using System.Windows.Forms;
 using ELVELIA;
 using ELVELIA.Wizard;
 using Xunit;
+using static ELVELIA.Tests.Dialogs;
 
 namespace ELVELIA.Tests
 {
     public class WizardTests
     {
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
-
-        /// <summary>Runs the command on the receiver and returns its first output line.</summary>
-        private static string Sh(string cmd)
-        {
-            TelnetConnection tn = Common.GetTelnetConnection();
-            string[] output = Common.GetTelnetResponseFromCommand(tn, cmd);
-            tn.Disconnect();
-            return output[0];
-        }
-
         [Fact]
         public void StickWaySkipsTheNetworkPagesAndBackReturnsToIntro()
         {
@@ -67,7 +54,7 @@ namespace ELVELIA.Tests
         public void NetworkInstallEndsOnTheResultPageAndFinishCloses(string disk, string resultPage)
         {
             Receiver.Start();
-            Sh("mount -o remount," + disk + " /media/sda1");
+            Receiver.Shell("mount -o remount," + disk + " /media/sda1");
             try
             {
                 using (BaWizzard frm = new BaWizzard(Path.Combine(Application.StartupPath, "barry-allen-current.tar.gz")))
@@ -91,7 +78,7 @@ namespace ELVELIA.Tests
                     if (resultPage == "wpError")
                         Assert.Contains("Read-only file system", Find<TextBox>(frm, "txtErrMsg").Text);
                     else
-                        Assert.Equal("0", Sh("test -x /media/sda1/ba/ba.sh; echo $?"));
+                        Assert.Equal("0", Receiver.Shell("test -x /media/sda1/ba/ba.sh; echo $?")[0]);
 
                     next.PerformClick();
                     Assert.Equal(DialogResult.OK, frm.DialogResult);
@@ -100,7 +87,7 @@ namespace ELVELIA.Tests
             }
             finally
             {
-                Sh("mount -o remount,rw /media/sda1; rm -rf /media/sda1/ba /tmp/ba /tmp/ba.log");
+                Receiver.Shell("mount -o remount,rw /media/sda1; rm -rf /media/sda1/ba /tmp/ba /tmp/ba.log");
             }
         }
     }
