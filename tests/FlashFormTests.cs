@@ -64,10 +64,6 @@ namespace ELVELIA.Tests
             string kim = MakeImage(dir, 16515072, out data);
             string procMtd = Receiver.HostPath("proc/mtd");
             string mtd8 = Receiver.HostPath("dev/mtd8");
-            Dictionary<string, byte[]> saved = new Dictionary<string, byte[]>();
-            foreach (string f in Directory.GetFiles(Receiver.HostPath("dev"), "mtd*"))
-                saved[f] = File.ReadAllBytes(f);
-            saved[procMtd] = File.ReadAllBytes(procMtd);
             try
             {
                 using (FlashForm frm = new FlashForm())
@@ -119,10 +115,9 @@ namespace ELVELIA.Tests
             {
                 Common.Gateway = gateway;
                 Common.ServerIp = serverIp;
-                foreach (KeyValuePair<string, byte[]> f in saved)
-                    File.WriteAllBytes(f.Key, f.Value);
-                Receiver.Shell("pidof pvrmain || setsid /app/bin/pvrmain </dev/null >/dev/null 2>&1 & " +
-                    "pidof enigma2 || setsid /usr/bin/enigma2 </dev/null >/dev/null 2>&1 &");
+                // Flashed (and its /tmp emptied), the receiver is switched off and on: the stand-in
+                // starts anew with its flash and processes as before.
+                Receiver.Restart("");
                 Directory.Delete(dir, true);
                 if (Directory.Exists(Path.Combine(Application.StartupPath, "Temp")))
                     Directory.Delete(Path.Combine(Application.StartupPath, "Temp"), true);
