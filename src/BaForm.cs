@@ -372,6 +372,7 @@ namespace ELVELIA
                     if (nn.Length > 0)
                         lvServerImages.Items.Add(new ListViewItem(nn, 11));
                 }
+                lvServerImages.Enabled = true;
             }
             catch
             {

@@ -254,13 +254,16 @@ namespace ELVELIA.Tests
                         System.Threading.Thread.Sleep(100);
                     }
                 }
-                Common.ServerUrl = "http://127.0.0.1:" + port;
+                // As at a first start: no server set when the tab opens, so its first read fails.
+                Common.ServerUrl = "";
                 using (BaForm frm = Open())
                 {
                     ListView srv = Find<ListView>(frm, "lvServerImages");
+                    Common.ServerUrl = "http://127.0.0.1:" + port;
                     // Each refresh reads the list from the server again.
                     Click(frm, "btnBaRefresh");
                     Click(frm, "btnBaRefresh");
+                    Assert.True(srv.Enabled);
                     Assert.Equal(new[] { "SrvImg.tar.gz" }, srv.Items.Cast<ListViewItem>().Select(i => i.Text));
                     srv.Items[0].Selected = true;
                     Answer(() => Click(frm, "btnBaSrvInstall"), "SrvImg", "No");
@@ -274,7 +277,8 @@ namespace ELVELIA.Tests
             {
                 Common.ServerUrl = saved;
                 server.Kill();
-                Directory.Delete(Path.GetDirectoryName(local), true);
+                if (Directory.Exists(Path.GetDirectoryName(local)))
+                    Directory.Delete(Path.GetDirectoryName(local), true);
             }
         }
 
