@@ -174,8 +174,9 @@ namespace ELVELIA
 
         private void AppError_Load(object sender, EventArgs e)
         {
-            // Enter then closes the dialog; Escape already does through CancelButton.
-            this.btnClose.Focus();
+            // Enter then closes the dialog; Escape already does through CancelButton. The form is
+            // not visible yet, so the button is made the active control rather than focused.
+            this.ActiveControl = this.btnClose;
         }
 
         private void btnClose_Click(object sender, EventArgs e)

@@ -359,12 +359,10 @@ namespace ELVELIA
             try
             {
                 WebRequest request = WebRequest.Create(Common.ServerUrl + "/indexba.txt");
-                WebResponse resp = request.GetResponse();
-                Stream s = resp.GetResponseStream();
-                byte[] buffer = new byte[resp.ContentLength];
-                s.Read(buffer, 0, (int)resp.ContentLength);
-                string flist = Encoding.ASCII.GetString(buffer);
-                resp.Close();
+                string flist;
+                using (WebResponse resp = request.GetResponse())
+                using (StreamReader s = new StreamReader(resp.GetResponseStream(), Encoding.ASCII))
+                    flist = s.ReadToEnd();
                 string[] names = flist.Split('\n');
                 foreach (string name in names)
                 {
@@ -387,6 +385,12 @@ namespace ELVELIA
             this.Cursor = Cursors.WaitCursor;
             Application.DoEvents();
             _tn = Common.GetTelnetConnection();
+            if (_tn == null)
+            {
+                this.Cursor = Cursors.Default;
+                Common.HideProgessDialog();
+                return;
+            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             string[] txt = Common.GetTelnetResponseFromCommand(_tn, "cat /tmp/ba.log");
             _tn.Disconnect();
@@ -418,6 +422,12 @@ namespace ELVELIA
             this.Cursor = Cursors.WaitCursor;
             Application.DoEvents();
             _tn = Common.GetTelnetConnection();
+            if (_tn == null)
+            {
+                this.Cursor = Cursors.Default;
+                Common.HideProgessDialog();
+                return;
+            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             string[] response = Common.GetTelnetResponseFromCommand(_tn, "\"" + _baRoot + "/ba/ba.sh\" deinstall");
             bool success = false;
@@ -448,6 +458,12 @@ namespace ELVELIA
             this.Cursor = Cursors.WaitCursor;
             Application.DoEvents();
             _tn = Common.GetTelnetConnection();
+            if (_tn == null)
+            {
+                this.Cursor = Cursors.Default;
+                Common.HideProgessDialog();
+                return;
+            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             string[] response = Common.GetTelnetResponseFromCommand(_tn, "\"" + _baRoot + "/ba/ba.sh\" patch");
             bool success = false;
@@ -490,6 +506,12 @@ namespace ELVELIA
             Application.DoEvents();
 
             _tn = Common.GetTelnetConnection();
+            if (_tn == null)
+            {
+                this.Cursor = Cursors.Default;
+                Common.HideProgessDialog();
+                return;
+            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             PutBlConfigValue(_tn, 0, "bootcmd", "run ba2cmd; bootm a0040000");
             _tn.SendAndWait("sync", "[ELVELIA] # ");
@@ -509,6 +531,12 @@ namespace ELVELIA
             Application.DoEvents();
 
             _tn = Common.GetTelnetConnection();
+            if (_tn == null)
+            {
+                this.Cursor = Cursors.Default;
+                Common.HideProgessDialog();
+                return;
+            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             PutBlConfigValue(_tn, 0, "bootcmd", "bootm a0040000");
             if (GetBlConfigValue(0, "baboot") != null)
@@ -558,6 +586,12 @@ namespace ELVELIA
             this.Cursor = Cursors.WaitCursor;
             Application.DoEvents();
             _tn = Common.GetTelnetConnection();
+            if (_tn == null)
+            {
+                this.Cursor = Cursors.Default;
+                Common.HideProgessDialog();
+                return;
+            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             string[] response = Common.GetTelnetResponseFromCommand(_tn, "\"" + _baRoot + "/ba/ba.sh\" boot \"" + lvBoxImages.SelectedItems[0].Text + "\"");
             bool success = false;
@@ -596,6 +630,12 @@ namespace ELVELIA
                 this.Cursor = Cursors.WaitCursor;
                 Application.DoEvents();
                 _tn = Common.GetTelnetConnection();
+                if (_tn == null)
+                {
+                    this.Cursor = Cursors.Default;
+                    Common.HideProgessDialog();
+                    return;
+                }
                 _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
                 string cmd = string.Format("mv \"{0}/ba/ba/{1}\" \"{0}/ba/ba/{2}\"", _baRoot, oldName, newName);
                 string[] response = Common.GetTelnetResponseFromCommand(_tn, cmd);
@@ -631,6 +671,12 @@ namespace ELVELIA
             this.Cursor = Cursors.WaitCursor;
             Application.DoEvents();
             _tn = Common.GetTelnetConnection();
+            if (_tn == null)
+            {
+                this.Cursor = Cursors.Default;
+                Common.HideProgessDialog();
+                return;
+            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             string cmd = string.Format("rm -r \"{0}/ba/ba/{1}\"", _baRoot, oldName);
             string[] response = Common.GetTelnetResponseFromCommand(_tn, cmd);
@@ -677,6 +723,12 @@ namespace ELVELIA
             this.Cursor = Cursors.WaitCursor;
             Application.DoEvents();
             _tn = Common.GetTelnetConnection();
+            if (_tn == null)
+            {
+                this.Cursor = Cursors.Default;
+                Common.HideProgessDialog();
+                return;
+            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             _tn.SetTimeout(180);
             SettingsTmpClear();
@@ -711,6 +763,12 @@ namespace ELVELIA
             this.Cursor = Cursors.WaitCursor;
             Application.DoEvents();
             _tn = Common.GetTelnetConnection();
+            if (_tn == null)
+            {
+                this.Cursor = Cursors.Default;
+                Common.HideProgessDialog();
+                return;
+            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             _tn.SetTimeout(180);
             SettingsTmpClear();
@@ -722,11 +780,12 @@ namespace ELVELIA
             {
                 SettingsToTemp(srcDir);
                 _tn.SendAndWait("cd /tmp", "[ELVELIA] # ");
-                _tn.SendAndWait("tar czf /tmp/" + filename + ".tar.gz ./config ./data", "[ELVELIA] # ");
+                _tn.SendAndWait("tar czf \"/tmp/" + filename + ".tar.gz\" ./config ./data", "[ELVELIA] # ");
             }
             catch
             {
                 MessageBox.Show("Error creating settings archive", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                _tn.Disconnect();
                 this.Cursor = Cursors.Default;
                 Common.HideProgessDialog();
                 return;
@@ -741,6 +800,7 @@ namespace ELVELIA
             FtpConnection ftp = Common.GetFtpConnection();
             if (ftp == null)
             {
+                _tn.Disconnect();
                 this.Cursor = Cursors.Default;
                 Common.HideProgessDialog();
                 return;
@@ -755,6 +815,8 @@ namespace ELVELIA
             catch
             {
                 MessageBox.Show("Error in receiving settings file", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                ftp.Close();
+                _tn.Disconnect();
                 this.Cursor = Cursors.Default;
                 Common.HideProgessDialog();
                 return;
@@ -782,6 +844,12 @@ namespace ELVELIA
             this.Cursor = Cursors.WaitCursor;
             Application.DoEvents();
             _tn = Common.GetTelnetConnection();
+            if (_tn == null)
+            {
+                this.Cursor = Cursors.Default;
+                Common.HideProgessDialog();
+                return;
+            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             _tn.SetTimeout(180);
             if (!Common.CheckIfFtpServerIsRunning(_tn))
@@ -793,6 +861,7 @@ namespace ELVELIA
             FtpConnection ftp = Common.GetFtpConnection();
             if (ftp == null)
             {
+                _tn.Disconnect();
                 this.Cursor = Cursors.Default;
                 Common.HideProgessDialog();
                 return;
@@ -807,6 +876,8 @@ namespace ELVELIA
             catch
             {
                 MessageBox.Show("Error in sending settings file", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                ftp.Close();
+                _tn.Disconnect();
                 this.Cursor = Cursors.Default;
                 Common.HideProgessDialog();
                 return;
@@ -824,6 +895,7 @@ namespace ELVELIA
             catch
             {
                 MessageBox.Show("Error in restoring settings", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                _tn.Disconnect();
                 this.Cursor = Cursors.Default;
                 Common.HideProgessDialog();
                 return;
@@ -842,6 +914,12 @@ namespace ELVELIA
             this.Cursor = Cursors.WaitCursor;
             Application.DoEvents();
             _tn = Common.GetTelnetConnection();
+            if (_tn == null)
+            {
+                this.Cursor = Cursors.Default;
+                Common.HideProgessDialog();
+                return;
+            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             _tn.SetTimeout(180);
             bool swap = Common.SwapOn(_tn, _baRoot);             // swapfile aktivieren
@@ -895,6 +973,12 @@ namespace ELVELIA
             this.Cursor = Cursors.WaitCursor;
             Application.DoEvents();
             _tn = Common.GetTelnetConnection();
+            if (_tn == null)
+            {
+                this.Cursor = Cursors.Default;
+                Common.HideProgessDialog();
+                return;
+            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             _tn.SetTimeout(300);
             bool swap = Common.SwapOn(_tn, _baRoot);             // swapfile aktivieren
@@ -927,7 +1011,7 @@ namespace ELVELIA
                 _tn.SendAndWait("mkdir /tmp/tgttmp", "[ELVELIA] # ");
                 _tn.SendAndWait("mount " + mountPart + " /tmp/tgttmp", "[ELVELIA] # ");
                 _tn.SetTimeout(600);
-                _tn.SendAndWait("cp -RP /tmp/srctmp /tmp/tgttmp", "[ELVELIA] # ");
+                _tn.SendAndWait("cp -RP /tmp/srctmp/. /tmp/tgttmp", "[ELVELIA] # ");
                 _tn.SendAndWait("cd /", "[ELVELIA] # ");
                 _tn.SendAndWait("umount /tmp/srctmp", "[ELVELIA] # ");
                 _tn.SendAndWait("umount /tmp/tgttmp", "[ELVELIA] # ");
@@ -972,6 +1056,12 @@ namespace ELVELIA
             this.Cursor = Cursors.WaitCursor;
             Application.DoEvents();
             _tn = Common.GetTelnetConnection();
+            if (_tn == null)
+            {
+                this.Cursor = Cursors.Default;
+                Common.HideProgessDialog();
+                return;
+            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             _tn.SetTimeout(900);
             bool swap = Common.SwapOn(_tn, _baRoot);             // swapfile aktivieren
@@ -1024,6 +1114,7 @@ namespace ELVELIA
             FtpConnection ftp = Common.GetFtpConnection();
             if (ftp == null)
             {
+                _tn.Disconnect();
                 this.Cursor = Cursors.Default;
                 Common.HideProgessDialog();
                 return;
@@ -1087,6 +1178,11 @@ namespace ELVELIA
 
             Common.ShowProgressDialog(Common.GetLanguageText("BaForm", "ProgressImageInstall", "Image installieren"));
             _tn = Common.GetTelnetConnection();
+            if (_tn == null)
+            {
+                Common.HideProgessDialog();
+                return;
+            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             _tn.SetTimeout(600);
             if (!Common.CheckIfFtpServerIsRunning(_tn))
@@ -1097,6 +1193,7 @@ namespace ELVELIA
             FtpConnection ftp = Common.GetFtpConnection();
             if (ftp == null)
             {
+                _tn.Disconnect();
                 Common.HideProgessDialog();
                 return;
             }
@@ -1157,18 +1254,18 @@ namespace ELVELIA
                     throw new IOException("Invalid image file name: " + filename);
 
                 WebRequest request = WebRequest.Create(Common.ServerUrl + "/" + filename);
-                WebResponse respimg = request.GetResponse();
-                Stream s = respimg.GetResponseStream();
-                FileStream f = new FileStream(localFile, FileMode.Create);
-                byte[] buffer = new byte[4096];
-                int readBytes = 0;
-                while ((readBytes = s.Read(buffer, 0, 4096)) > 0)
+                using (WebResponse respimg = request.GetResponse())
+                using (Stream s = respimg.GetResponseStream())
+                using (FileStream f = new FileStream(localFile, FileMode.Create))
                 {
-                    f.Write(buffer, 0, readBytes);
-                    Application.DoEvents();
+                    byte[] buffer = new byte[4096];
+                    int readBytes = 0;
+                    while ((readBytes = s.Read(buffer, 0, 4096)) > 0)
+                    {
+                        f.Write(buffer, 0, readBytes);
+                        Application.DoEvents();
+                    }
                 }
-                f.Close();
-                s.Close();
             }
             catch (Exception ux)
             {
@@ -1260,6 +1357,11 @@ namespace ELVELIA
 
             Common.ShowProgressDialog(Common.GetLanguageText("BaForm", "ProgressImageInstall", "Image installieren"));
             _tn = Common.GetTelnetConnection();
+            if (_tn == null)
+            {
+                Common.HideProgessDialog();
+                return;
+            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             _tn.SetTimeout(300);
             if (!Common.CheckIfFtpServerIsRunning(_tn))
@@ -1270,6 +1372,7 @@ namespace ELVELIA
             FtpConnection ftp = Common.GetFtpConnection();
             if (ftp == null)
             {
+                _tn.Disconnect();
                 Common.HideProgessDialog();
                 return;
             }
@@ -1329,6 +1432,11 @@ namespace ELVELIA
         {
             Common.ShowProgressDialog(Common.GetLanguageText("BaForm", "ProgressBaUpdate", "Barry Allen updaten"));
             _tn = Common.GetTelnetConnection();
+            if (_tn == null)
+            {
+                Common.HideProgessDialog();
+                return;
+            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             _tn.SetTimeout(300);
             if (!Common.CheckIfFtpServerIsRunning(_tn))
@@ -1338,7 +1446,11 @@ namespace ELVELIA
             }
             FtpConnection ftp = Common.GetFtpConnection();
             if (ftp == null)
+            {
+                _tn.Disconnect();
+                Common.HideProgessDialog();
                 return;
+            }
             ftp.Progress += new FtpConnection.ProgressDelegate(Ftp_Progress);
             ftp.SetCurrentDirectory("/tmp");
             ftp.SendFile(filename, "ba-update.tar.gz", FtpConnection.FtpFileTransferType.Binary);
@@ -1358,6 +1470,11 @@ namespace ELVELIA
             string title = Common.GetLanguageText("BaForm", "ProgressBaBootmenu", "Bootmenu installieren");
             Common.ShowProgressDialog(title);
             _tn = Common.GetTelnetConnection();
+            if (_tn == null)
+            {
+                Common.HideProgessDialog();
+                return;
+            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             _tn.SetTimeout(300);
             if (!Common.CheckIfFtpServerIsRunning(_tn))
@@ -1367,7 +1484,11 @@ namespace ELVELIA
             }
             FtpConnection ftp = Common.GetFtpConnection();
             if (ftp == null)
+            {
+                _tn.Disconnect();
+                Common.HideProgessDialog();
                 return;
+            }
             ftp.Progress += new FtpConnection.ProgressDelegate(Ftp_Progress);
             ftp.SetCurrentDirectory("/tmp");
             ftp.SendFile(filename, "ba-boot.tar.gz", FtpConnection.FtpFileTransferType.Binary);
@@ -1408,6 +1529,11 @@ namespace ELVELIA
             string title = Common.GetLanguageText("BaForm", "ProgressReadBootpConfig", "Konfiguration auslesen");
             Common.ShowProgressDialog(title);
             _tn = Common.GetTelnetConnection();
+            if (_tn == null)
+            {
+                Common.HideProgessDialog();
+                return;
+            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             _tn.SetTimeout(300);
             string device = "";
@@ -1428,6 +1554,11 @@ namespace ELVELIA
             title = Common.GetLanguageText("BaForm", "ProgressSaveBootpConfig", "Konfiguration speichern");
             Common.ShowProgressDialog(title);
             _tn = Common.GetTelnetConnection();
+            if (_tn == null)
+            {
+                Common.HideProgessDialog();
+                return;
+            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             _tn.SetTimeout(300);
             _tn.SendAndWait("cd \"" + _baRoot + "/ba/ba/" + bpi.ImageName + "\"", "[ELVELIA] # ");

@@ -209,6 +209,7 @@ namespace ELVELIA
 
 		private void wpIntro_CloseFromNext(object sender, ELVELIA.Wizard.PageEventArgs e)
 		{
+			Common.IpAddress = txtIpAddress.Text.Trim();
 			if (rbUseFtp.Checked)
 			{
 				e.Page = wpFtpDevices;
@@ -254,6 +255,12 @@ namespace ELVELIA
 			Application.DoEvents();
 
 			TelnetConnection telnet = Common.GetTelnetConnection();
+			if (telnet == null)
+			{
+				// Nothing was done yet: Back and Cancel come back, so the user can try again.
+				wizBa.CancelEnabled = wizBa.BackEnabled = true;
+				return;
+			}
 			bool telnetFtp = Common.CheckIfFtpServerIsRunning(telnet);
 
 			if (telnetFtp)
@@ -262,8 +269,8 @@ namespace ELVELIA
 
 				try
 				{
-					// The FTP upload status is set to error on failure, but unpacking and install
-					// still run afterwards and the archive is then missing on the receiver.
+					// On an upload failure the status is set to error and the run stops before
+					// unpacking; Back and Cancel come back.
 					ftp.SetCurrentDirectory("/tmp");
 					ftp.SendFile(_installArchive, "barry-allen-current.tar.gz", FtpConnection.FtpFileTransferType.Binary);
 					ftp.Close();
@@ -273,6 +280,11 @@ namespace ELVELIA
 				catch
 				{
 					SetStatusLabel(lblFtpStatusCopy, 3);
+					if (ftp != null)
+						ftp.Close();
+					telnet.Disconnect();
+					wizBa.CancelEnabled = wizBa.BackEnabled = true;
+					return;
 				}
 			}
 			else
@@ -427,6 +439,11 @@ namespace ELVELIA
 			Application.DoEvents();
 
 			TelnetConnection telnet = Common.GetTelnetConnection();
+			if (telnet == null)
+			{
+				wizBa.CancelEnabled = wizBa.BackEnabled = true;
+				return;
+			}
 
 			SetStatusLabel(lblFileStatusUnpack, 1);
 			string[] response = Common.GetTelnetResponseFromCommand(telnet, "cat /proc/mounts");

@@ -44,8 +44,8 @@ namespace ELVELIA
 
             var fi = new FileInfo(_binFile);
             // Only images of exactly 16515072 bytes are accepted, and btnDoFlash is enabled only
-            // after this check passes.
-            if (fi.Length != 16515072)
+            // after this check passes. A missing binary fails it too.
+            if (!fi.Exists || fi.Length != 16515072)
             {
                 MessageBox.Show(Common.GetLanguageText("FlashForm", "ErrorWrongSize", "Image has wrong size!"), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -79,7 +79,10 @@ namespace ELVELIA
             AddStatus(Common.GetLanguageText("FlashForm", "StatusConnecting", "Connecting to receiver"));
             var tn = Common.GetTelnetConnection();
             if (tn == null)
+            {
+                this.txtImageFile.Enabled = btn2.Enabled = btn1.Enabled = true;
                 return;
+            }
 
             AddStatus(Common.GetLanguageText("FlashForm", "StatusCheckImage", "Checking booted image"));
             var result = Common.GetTelnetResponseFromCommand(tn, "cat /proc/mtd");
@@ -186,7 +189,7 @@ namespace ELVELIA
             if (UploadFile(tn, Application.StartupPath + Common.DirSep + "flashhelper.app", "flashhelper.tar.gz") == false)
             {
                 tn.Disconnect();
-                this.txtImageFile.Enabled = btn2.Enabled = btn1.Enabled = false;
+                this.txtImageFile.Enabled = btn2.Enabled = btn1.Enabled = true;
                 return;
             }
 
@@ -202,6 +205,7 @@ namespace ELVELIA
                 if (UploadFile(tn, _binFile, "image.bin") == false)
                 {
                     tn.Disconnect();
+                    this.txtImageFile.Enabled = btn2.Enabled = btn1.Enabled = true;
                     return;
                 }
             }
@@ -210,6 +214,7 @@ namespace ELVELIA
                 if (UploadSplitted(tn, isOriginal) == false)
                 {
                     tn.Disconnect();
+                    this.txtImageFile.Enabled = btn2.Enabled = btn1.Enabled = true;
                     return;
                 }
             }
@@ -242,6 +247,7 @@ namespace ELVELIA
             {
                 MessageBox.Show(Common.GetLanguageText("FlashForm", "ErrorBadMac", "MAC-Address can not be retreived!"), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 tn.Disconnect();
+                this.txtImageFile.Enabled = btn2.Enabled = btn1.Enabled = true;
                 return;
             }
             AddStatus(Common.GetLanguageText("FlashForm", "StatusGotHwAddr", "MAC-Address: ") + mac);
@@ -389,23 +395,29 @@ namespace ELVELIA
 
             // The blocks are read back to back from the image, so the call order fixes each
             // offset: mtd2 starts at 1835008 and mtd3 at 2490368. Both layouts add up to 16515072
-            // bytes.
-            WriteMtdBlock(br, "mtd1", 1835008);
-            WriteMtdBlock(br, "mtd2", 655360);
-            WriteMtdBlock(br, "mtd3", 2359296);
-            WriteMtdBlock(br, "mtd4", 6291456);
-            WriteMtdBlock(br, "mtd5", 1179648);
-            if (has2ndBL)
+            // bytes. The image is closed also when a block file cannot be written.
+            try
             {
-                WriteMtdBlock(br, "mtd6", 3932160);
-                WriteMtdBlock(br, "mtd8", 65536);
-                WriteMtdBlock(br, "mtd9", 196608);
+                WriteMtdBlock(br, "mtd1", 1835008);
+                WriteMtdBlock(br, "mtd2", 655360);
+                WriteMtdBlock(br, "mtd3", 2359296);
+                WriteMtdBlock(br, "mtd4", 6291456);
+                WriteMtdBlock(br, "mtd5", 1179648);
+                if (has2ndBL)
+                {
+                    WriteMtdBlock(br, "mtd6", 3932160);
+                    WriteMtdBlock(br, "mtd8", 65536);
+                    WriteMtdBlock(br, "mtd9", 196608);
+                }
+                else
+                {
+                    WriteMtdBlock(br, "mtd6", 4194304);
+                }
             }
-            else
+            finally
             {
-                WriteMtdBlock(br, "mtd6", 4194304);
+                br.Close();
             }
-            br.Close();
 
             var dir = Application.StartupPath + Common.DirSep + "Temp" + Common.DirSep;
             if (UploadFile(tn, dir + "mtd1.bin", "mtd1.bin") == false)
@@ -510,6 +522,7 @@ namespace ELVELIA
                 }
                 catch
                 {
+                    ftp.Close();
                     MessageBox.Show(Common.GetLanguageText("FlashForm", "ErrorUploadImage", "Error uploading file!"), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
                 }

@@ -179,7 +179,10 @@ namespace ELVELIA {
 			this.Cursor=Cursors.WaitCursor;
 			Application.DoEvents();
 
-            if (!CheckConnection()) return;
+			if (!CheckConnection()) {
+				this.Cursor=Cursors.Default;
+				return;
+			}
 
 			string currDir=_ftp.GetCurrentDirectory();
 			Common.LastFtpDir=currDir;
@@ -200,6 +203,7 @@ namespace ELVELIA {
 			try {
 				entries=_ftp.Dir();
 			} catch {
+				this.Cursor=Cursors.Default;
 				ShowFtpError();
 				return;
 			}
@@ -426,7 +430,9 @@ namespace ELVELIA {
 					cboLocalPath.Text=dir.FullName;
 					FillLocalDir();
 				}
-			} catch {
+			} catch (Exception ex) {
+				this.Cursor=Cursors.Default;
+				MessageBox.Show(ex.Message,this.Text,MessageBoxButtons.OK,MessageBoxIcon.Warning);
 			}
 			_changing=false;
 		}
@@ -443,7 +449,12 @@ namespace ELVELIA {
 			);
 			if (frm.ShowDialog()==DialogResult.OK) {
 				if (frm.InputText.Trim().Length>0) {
-					Directory.CreateDirectory(frm.InputText);
+					try {
+						Directory.CreateDirectory(frm.InputText);
+					} catch (Exception ex) {
+						MessageBox.Show(ex.Message,this.Text,MessageBoxButtons.OK,MessageBoxIcon.Warning);
+						return;
+					}
 					FillLocalDir();
 				}
 			}
@@ -634,9 +645,9 @@ namespace ELVELIA {
 			editor.ShowDialog();
 			if (editor.NeedsSave) {
 				bool ok=true;
-				// The edited text is written back in the system ANSI code page, then re-uploaded
-				// under the original name.
-				File.WriteAllText(file,editor.EditorTextLF,Encoding.Default);
+				// The edited text is written back in UTF-8 without a byte order mark, as
+				// File.ReadAllLines read it, then re-uploaded under the original name.
+				File.WriteAllText(file,editor.EditorTextLF,new UTF8Encoding(false));
 				try {
 					if (CheckConnection()) {
 						_ftp.SendFile(file,name,FtpConnection.FtpFileTransferType.Binary);
@@ -650,7 +661,7 @@ namespace ELVELIA {
 				pbFtpProgress.Visible=false;
 				if (!ok) {
 					MessageBox.Show(
-						"Error in saving file!\n\n"+_ftp.LastError,this.Text,
+						"Error in saving file!\n\n"+(_ftp!=null ? _ftp.LastError : ""),this.Text,
 						MessageBoxButtons.OK,MessageBoxIcon.Warning
 					);
 				}

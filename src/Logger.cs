@@ -55,9 +55,8 @@ namespace ELVELIA
 
                 if (extraLogFile != null) {
                     if (level == LogLevel.Info) {
-                        StreamWriter sw3 = new StreamWriter(extraLogFile, true, Encoding.Default);
-                        sw3.WriteLine("{0}", msg);
-                        sw3.Close();
+                        using (StreamWriter sw3 = new StreamWriter(extraLogFile, true, Encoding.Default))
+                            sw3.WriteLine("{0}", msg);
                     }
 
                 }
@@ -71,9 +70,8 @@ namespace ELVELIA
                 // Each main log line starts with a timestamp such as "20240131 142501", followed
                 // by the module name and the message.
                 string s = DateTime.Now.ToString("yyyyMMdd HHmmss");
-                StreamWriter sw2 = new StreamWriter(logFile, true, Encoding.Default);
-                sw2.WriteLine("{0} {1}: {2}", s, module, msg);
-                sw2.Close();
+                using (StreamWriter sw2 = new StreamWriter(logFile, true, Encoding.Default))
+                    sw2.WriteLine("{0} {1}: {2}", s, module, msg);
             }
         }
 	}

@@ -85,6 +85,7 @@ namespace ELVELIA
         private FlashForm _frmFlash = null;
 
         private bool _needReconnect = false;
+        private bool _needFtpReconnect = false;
         private bool _init = false;
 
         private System.Media.SoundPlayer _sp = null;
@@ -313,8 +314,8 @@ namespace ELVELIA
                 // Play Wav
                 System.Reflection.Assembly a = System.Reflection.Assembly.GetExecutingAssembly();
                 Stream s = a.GetManifestResourceStream("ELVELIA.intro.wav");
-                // A new looping player is made on every visit to About; it is stopped when another
-                // tab is selected.
+                // A new looping player is made on every visit to About; it is stopped and released
+                // with its stream when another tab is selected.
                 _sp = new System.Media.SoundPlayer(s);
                 _sp.PlayLooping();
 
@@ -326,6 +327,9 @@ namespace ELVELIA
                 if (_sp != null)
                 {
                     _sp.Stop();
+                    _sp.Stream.Dispose();
+                    _sp.Dispose();
+                    _sp = null;
                 }
 
             }
@@ -347,13 +351,15 @@ namespace ELVELIA
                     if (_needReconnect && _frmTelnet.IsLoaded)
                     {
                         _frmTelnet.DoConnect();
+                        _needReconnect = false;
                     }
                 }
                 if (e.TabPage == tabFTP)
                 {
-                    if (_needReconnect && _frmFtp.IsLoaded)
+                    if (_needFtpReconnect && _frmFtp.IsLoaded)
                     {
                         _frmFtp.DoConnect();
+                        _needFtpReconnect = false;
                     }
                 }
             }
@@ -368,7 +374,7 @@ namespace ELVELIA
             if (txtIpAddress.Text.Trim() != Common.IpAddress)
             {
                 Common.IpAddress = txtIpAddress.Text.Trim();
-                _needReconnect = true;
+                _needReconnect = _needFtpReconnect = true;
             }
             if (txtGateway.Text.Trim() != Common.Gateway)
             {
@@ -569,6 +575,7 @@ namespace ELVELIA
             FtpConnection ftp = Common.GetFtpConnection();
             if (ftp == null)
             {
+                tn.Disconnect();
                 Common.HideProgessDialog();
                 return;
             }
@@ -683,6 +690,8 @@ namespace ELVELIA
 
                 sw.Close();
             }
+            ftp.Close();
+            tn.Disconnect();
             Common.HideProgessDialog();
 
             if (ok)
@@ -760,6 +769,7 @@ namespace ELVELIA
                 FtpConnection ftp = Common.GetFtpConnection();
                 if (ftp == null)
                 {
+                    tn.Disconnect();
                     Common.HideProgessDialog();
                     return;
                 }

@@ -509,6 +509,17 @@ namespace ELVELIA {
         }
 
         private void btnOk_Click(object sender, EventArgs e) {
+            // The last partition must keep at least 1 MB of the total.
+            int size = 0;
+            for (int i = 0; i < numPartitionCount.Value - 1; i++) {
+                size += (int)numPSize[i].Value;
+            }
+            if (size >= _totalMb) {
+                MessageBox.Show(Common.GetLanguageText("PartitionForm", "MsgPartitionTooLarge", "Partition zu groß!"), this.Text,
+                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
             bool has_xba = false;
             for (int i = 0; i < numPartitionCount.Value; i++) {
                 if (txtPLbl[i].Text.Trim().Length == 0) {
@@ -536,7 +547,11 @@ namespace ELVELIA {
             btnOk.Enabled = btnCancel.Enabled = false;
             Application.DoEvents();
 
-            MakePartitions();
+            // The dialog stays open when nothing was partitioned.
+            if (!MakePartitions()) {
+                btnOk.Enabled = btnCancel.Enabled = true;
+                return;
+            }
 
             DialogResult = DialogResult.OK;
             Close();
@@ -555,11 +570,11 @@ namespace ELVELIA {
             return "'" + value.Replace("'", "'\\''") + "'";
         }
 
-        private void MakePartitions() {
+        private bool MakePartitions() {
             TelnetConnection con = Common.GetTelnetConnection();
             if (con == null) {
                 Common.HideProgessDialog();
-                return;
+                return false;
             }
             string[] resp;
 
@@ -574,8 +589,9 @@ namespace ELVELIA {
                         if (resp.Length > 0 && resp[0].Trim().Length > 0) {
                             MessageBox.Show(Common.GetLanguageText("PartitionForm", "MsgUnmountFailed", "Unmount fehlgeschlagen: ") + m + "\n" + resp[0], this.Text,
                                 MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            con.Disconnect();
                             Common.HideProgessDialog();
-                            return;
+                            return false;
                         }
                     }
                 }
@@ -654,6 +670,7 @@ namespace ELVELIA {
             }
 
             con.Disconnect();
+            return true;
         }
     }
 }

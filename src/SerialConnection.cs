@@ -57,9 +57,10 @@ namespace ELVELIA {
             input = input.Replace("\x1B)0\x1B=\x1B>", "");
             input = input.Replace("\x1B[0m\x1B>", "");
             // The full multi-code sequences are matched ahead of their parts, and these two are
-            // turned into brackets instead of being dropped.
-            input = input.Replace("\x1B7\x1B[7m", "[");
-            input = input.Replace("\x1B[0m*\x1B8\x1B[7m", "]");
+            // turned into brackets instead of being dropped. ESC is written \u001B where a hex
+            // digit follows, since \x would take that digit into the character code.
+            input = input.Replace("\u001B7\x1B[7m", "[");
+            input = input.Replace("\x1B[0m*\u001B8\x1B[7m", "]");
 
             input = input.Replace("\x1B[0m", "");
             input = input.Replace("\x1B[1;31m", "");

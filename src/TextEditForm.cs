@@ -40,8 +40,8 @@ namespace ELVELIA {
             set {
                 string[] aLines;
                 // Splitting on LF and then dropping CR accepts both LF and CRLF input; a trailing
-                // newline adds one empty last line.
-                aLines = value.Split('\n');
+                // newline ends the last line and adds none, as the getter writes it.
+                aLines = (value.EndsWith("\n") ? value.Substring(0, value.Length - 1) : value).Split('\n');
                 for (int i = 0; i < aLines.Length; i++) {
                     aLines[i] = aLines[i].Replace("\r", "");
                 }
@@ -64,8 +64,8 @@ namespace ELVELIA {
             set {
                 string[] aLines;
                 // Carriage returns are kept here, so CRLF input leaves a CR at the end of each
-                // line.
-                aLines = value.Split('\n');
+                // line; a trailing newline adds no empty last line.
+                aLines = (value.EndsWith("\n") ? value.Substring(0, value.Length - 1) : value).Split('\n');
                 txtEdit.Lines = aLines;
             }
         }

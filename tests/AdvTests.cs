@@ -95,6 +95,33 @@ namespace ELVELIA.Tests
             }
         }
 
+        /// <summary>
+        /// OK checks the sizes again, and the dialog stays open when nothing was partitioned: an
+        /// unmount that fails stops before the partition table is touched.
+        /// </summary>
+        [Fact]
+        public void OkKeepsTheDialogOpenWhenSizesOrUnmountFail()
+        {
+            Receiver.Start();
+            using (PartitionForm frm = new PartitionForm("/dev/sda", 1000, new List<string> { "/media/nodisk" }))
+            {
+                frm.Show();
+                Button ok = Find<Button>(frm, "btnOk");
+                Find<NumericUpDown>(frm, "numPartitionCount").Value = 2;
+                Find<TextBox>(frm, "txtPLbl1").Text = "XBA";
+                Find<TextBox>(frm, "txtPLbl2").Text = "DATEN";
+                Answer(() => Find<NumericUpDown>(frm, "numPSize1").Value = 1000);
+                Assert.Equal(new[] { "Partitionieren: Partition zu groß!" }, Answer(() => ok.PerformClick()));
+                Assert.True(frm.Visible);
+
+                Find<NumericUpDown>(frm, "numPSize1").Value = 500;
+                List<string> boxes = Answer(() => ok.PerformClick());
+                Assert.StartsWith("Partitionieren: Unmount fehlgeschlagen: /media/nodisk", Assert.Single(boxes));
+                Assert.True(frm.Visible);
+                Assert.True(ok.Enabled);
+            }
+        }
+
         [Fact]
         public void TelnetHelperReportsFailureWithTheReceiversMessage()
         {

@@ -48,7 +48,7 @@ namespace ELVELIA.Tests
 
         public void Dispose()
         {
-            Receiver.Shell("cd /; rm -rf /media/sda1/ba /media/sda1/UFS_Images /media/sda1/partfile /root/ba /root/ba.tar.gz /tmp/ba.log /data/keys /data/emu; echo Flash >/tmp/ba.booted");
+            Receiver.Shell("cd /; rm -rf /media/sda1/ba /media/sda1/UFS_Images /media/sda1/partfile /root/ba /root/ba.tar.gz /tmp/ba.log /tmp/Settings_* /data/keys /data/emu; echo Flash >/tmp/ba.booted");
             File.WriteAllBytes(Receiver.HostPath("dev/mtd7"), _mtd7);
             File.WriteAllBytes(Receiver.HostPath("dev/mtd8"), _mtd8);
             Directory.Delete(_tmp, true);
@@ -78,6 +78,18 @@ namespace ELVELIA.Tests
             Process p = Process.Start("/bin/sh", string.Format("-c \"cd '{0}' && chmod -R 755 . && tar c{1}f '../{2}' .\"", dir, name.EndsWith(".gz") ? "z" : "", name));
             p.WaitForExit();
             return Path.Combine(_tmp, name);
+        }
+
+        /// <summary>Runs the command on this machine and returns its output.</summary>
+        private static string Host(string cmd)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("/bin/sh", "-c \"" + cmd + "\"");
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            Process p = Process.Start(psi);
+            string output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return output.Trim();
         }
 
         private static BaForm Open()
@@ -477,6 +489,53 @@ namespace ELVELIA.Tests
         }
 
         [Fact]
+        public void CopyOfPartitionImageFillsTheTargetsRoot()
+        {
+            // A second USB partition, /dev/sdb1: a loop device over an ext2 file of this machine.
+            string img = Path.Combine(_tmp, "sdb1.img");
+            string loop = Host("truncate -s 16M '" + img + "' && mke2fs -q '" + img + "' && losetup -f --show '" + img + "'");
+            Host("mknod '" + Receiver.HostPath("dev/sdb1") + "' b 7 " + loop.Substring("/dev/loop".Length));
+            Receiver.Shell("mkdir /media/sda1/ba/ba/Part1 && printf 'BADEVICE=/dev/sda1\\nBADEVID=0:1\\n' >/media/sda1/ba/ba/Part1/bootp.conf");
+            try
+            {
+                using (BaForm frm = Open())
+                {
+                    Select(frm, "Part1");
+                    Answer(() => Menu(frm, "mnuImageCopy").PerformClick(), "Part1_Copy", "/dev/sdb1");
+                    Assert.StartsWith("/dev/sdb1 (", Images(frm).Items.Cast<ListViewItem>().First(i => i.Text == "Part1_Copy").SubItems[1].Text);
+                }
+                // The source partition's files stand in the target's root.
+                string[] root = Receiver.Shell("mkdir /tmp/chk && mount /dev/sdb1 /tmp/chk && ls -1 /tmp/chk; umount /tmp/chk; rmdir /tmp/chk");
+                Assert.Contains("ba", root);
+                Assert.DoesNotContain("srctmp", root);
+            }
+            finally
+            {
+                File.Delete(Receiver.HostPath("dev/sdb1"));
+                Host("losetup -d " + loop);
+            }
+        }
+
+        [Fact]
+        public void UnreachableReceiverIsReported()
+        {
+            using (BaForm frm = Open())
+            {
+                Common.IpAddress = Receiver.Unreachable;
+                try
+                {
+                    List<string> boxes = Answer(() => Click(frm, "btnBaPatch"));
+                    Assert.StartsWith("Telnet: Keine Telnet-Verbindung", Assert.Single(boxes));
+                    Assert.Equal(Cursors.Default, frm.Cursor);
+                }
+                finally
+                {
+                    Common.IpAddress = "127.0.0.1";
+                }
+            }
+        }
+
+        [Fact]
         public void BackupOfImageIsDownloaded()
         {
             string file = Path.Combine(_tmp, "img1.tar.gz");
@@ -512,6 +571,7 @@ namespace ELVELIA.Tests
         public void SettingsBackupRestoresIntoAnotherImage()
         {
             string file = Path.Combine(_tmp, "flash.sbk");
+            Receiver.Shell("mkdir -p '/media/sda1/ba/ba/My Img/config' '/media/sda1/ba/ba/My Img/data/keys'");
             using (BaForm frm = Open())
             {
                 Select(frm, "Flash");
@@ -521,6 +581,12 @@ namespace ELVELIA.Tests
                 Assert.Empty(Answer(() => Menu(frm, "mnuImageSettingsRestore").PerformClick(), file));
                 Assert.True(Exists("/media/sda1/ba/ba/Img1/data/keys/SoftCam.Key"));
                 Assert.False(Exists("/media/sda1/ba/ba/Img1/data/emu/emu.sh"));
+
+                // An image whose name has a space, as the list shows it.
+                Select(frm, "My Img");
+                file = Path.Combine(_tmp, "my.sbk");
+                Assert.Empty(Answer(() => Menu(frm, "mnuImageSettingsBackup").PerformClick(), file));
+                Assert.True(File.Exists(file));
             }
         }
 

@@ -82,6 +82,9 @@ namespace ELVELIA.Tests
                         boxes = Flash(frm, Path.Combine(dir, "short", "test.kim"), false);
                         Assert.Equal(new[] { "FlashForm: Image has wrong size!" }, boxes);
                         Assert.False(Find<Button>(frm, "btnDoFlash").Enabled);
+                        // A .kim whose binary is missing.
+                        File.WriteAllText(Path.Combine(dir, "missing.kim"), "[Image]\r\nbinfile=missing.bin\r\n");
+                        Assert.Equal(new[] { "FlashForm: Image has wrong size!" }, Flash(frm, Path.Combine(dir, "missing.kim"), false));
                         boxes = Flash(frm, kim, true);
                         Assert.Equal(new[] { "FlashForm: Receiver is not in Standby with frontdisplay!" }, boxes);
                         Receiver.Shell("killall pvrmain");

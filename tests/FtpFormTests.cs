@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using ELVELIA;
 using Xunit;
@@ -58,6 +60,8 @@ namespace ELVELIA.Tests
                     Find<Button>(frm, "btnLocalRefresh").PerformClick();
                     Answer(() => Find<Button>(frm, "btnLocalNewFolder").PerformClick(), "localdir");
                     Assert.True(Directory.Exists(Path.Combine(local, "localdir")));
+                    // A name that a file has: said, not thrown.
+                    Assert.Single(Answer(() => Find<Button>(frm, "btnLocalNewFolder").PerformClick(), "edit.txt"));
 
                     // Upload, then download over the deleted original.
                     Select(lv, "up.bin");
@@ -77,17 +81,17 @@ namespace ELVELIA.Tests
                     ((ToolStripMenuItem)Field(frm, "mnuFtpReadWrite")).PerformClick();
                     Assert.Equal("rw-r--r--", Item(ftp, "up.bin").SubItems[3].Text);
 
-                    // Edit: the saved text goes back with Unix line ends.
+                    // Edit: the saved text goes back with Unix line ends, in UTF-8 as it was read.
                     Select(ftp, "edit.txt");
                     Answer(() => ((ToolStripMenuItem)Field(frm, "mnuFtpEditFile")).PerformClick(), (Action<Form>)(f =>
                     {
-                        ((TextEditForm)f).EditorLines = new[] { "edited" };
+                        ((TextEditForm)f).EditorLines = new[] { "edited ü" };
                         ((ToolStripButton)Field(f, "tsbSave")).PerformClick();
                     }));
                     File.Delete(Path.Combine(local, "edit.txt"));
                     Select(ftp, "edit.txt");
                     Find<Button>(frm, "btnFromFtp").PerformClick();
-                    Assert.Equal("edited\n", File.ReadAllText(Path.Combine(local, "edit.txt")));
+                    Assert.Equal(Encoding.UTF8.GetBytes("edited ü\n"), File.ReadAllBytes(Path.Combine(local, "edit.txt")));
 
                     // Shift+Delete deletes without asking.
                     Select(ftp, "up.bin");
@@ -98,10 +102,22 @@ namespace ELVELIA.Tests
                     frm.DoConnect();
                     Assert.Equal("/tmp", path.Text);
                     Assert.NotNull(Item(ftp, "edit.txt"));
+
+                    // The connection drops while editing and cannot be made again: the save says so.
+                    Select(ftp, "edit.txt");
+                    List<string> boxes = Answer(() => ((ToolStripMenuItem)Field(frm, "mnuFtpEditFile")).PerformClick(), (Action<Form>)(f =>
+                    {
+                        ((FtpConnection)Field(frm, "_ftp")).Close();
+                        Common.IpAddress = Receiver.Unreachable;
+                        ((ToolStripButton)Field(f, "tsbSave")).PerformClick();
+                    }));
+                    Assert.StartsWith("FTP: Keine FTP-Verbindung", boxes[0]);
+                    Assert.Contains("Error in saving file!", boxes[1]);
                 }
             }
             finally
             {
+                Common.IpAddress = "127.0.0.1";
                 Directory.SetCurrentDirectory(cwd);
                 Directory.Delete(local, true);
             }

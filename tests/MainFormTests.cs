@@ -103,6 +103,41 @@ namespace ELVELIA.Tests
             }
         }
 
+        /// <summary>After an IP change the telnet and FTP tabs connect anew once, not at each visit.</summary>
+        [Fact]
+        public void IpChangeReconnectsEachTabOnce()
+        {
+            using (MainForm frm = OpenMain())
+            {
+                TabControl tabs = Find<TabControl>(frm, "tabControl1");
+                TextBox ip = Find<TextBox>(frm, "txtIpAddress");
+                object ftpForm = Field(frm, "_frmFtp");
+                object term = Field(Field(frm, "_frmTelnet"), "teTerm");
+                tabs.SelectedTab = Find<TabPage>(frm, "tabTelnet");
+                tabs.SelectedTab = Find<TabPage>(frm, "tabFTP");
+                tabs.SelectedTab = Find<TabPage>(frm, "tabConfig");
+                object ftp = Field(ftpForm, "_ftp"), tn = Field(term, "_tn");
+                // Changed, and back to the receiver's address.
+                ip.Text = "receiver";
+                Call(ip, "OnLeave", EventArgs.Empty);
+                ip.Text = "127.0.0.1";
+                Call(ip, "OnLeave", EventArgs.Empty);
+                object[] seen = new object[4];
+                for (int i = 0; i < 2; i++)
+                {
+                    tabs.SelectedTab = Find<TabPage>(frm, "tabTelnet");
+                    tabs.SelectedTab = Find<TabPage>(frm, "tabFTP");
+                    tabs.SelectedTab = Find<TabPage>(frm, "tabConfig");
+                    seen[2 * i] = Field(term, "_tn");
+                    seen[2 * i + 1] = Field(ftpForm, "_ftp");
+                }
+                Assert.NotSame(tn, seen[0]);
+                Assert.NotSame(ftp, seen[1]);
+                Assert.Same(seen[0], seen[2]);
+                Assert.Same(seen[1], seen[3]);
+            }
+        }
+
         [Fact]
         public void RebootRestartsTheReceiver()
         {

@@ -15,6 +15,9 @@ namespace ELVELIA.Tests
     {
         private static bool _started;
 
+        /// <summary>A loopback address that nothing listens on: the receiver is unreachable.</summary>
+        public const string Unreachable = "127.0.0.2";
+
         public static string RepoDir
         {
             get

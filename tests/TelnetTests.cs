@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using ELVELIA;
 using Xunit;
+using static ELVELIA.Tests.Dialogs;
 
 namespace ELVELIA.Tests
 {
@@ -16,6 +17,14 @@ namespace ELVELIA.Tests
             // No IAC byte in the data.
             Assert.DoesNotContain("\u00ff", tn.SessionLog);
             tn.Disconnect();
+        }
+
+        /// <summary>The serial console's reverse-video marks become brackets, colours go.</summary>
+        [Fact]
+        public void SerialConsoleMarksBecomeBrackets()
+        {
+            SerialConnection con = new SerialConnection("/dev/ttyS0", 115200, 1);
+            Assert.Equal("[IP] ok", Call(con, "CleanDisplay", "\u001B7\u001B[7mIP\u001B[0m*\u001B8\u001B[7m \u001B[1;32mok\u001B[0m"));
         }
 
         [Fact]

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using ELVELIA;
@@ -41,6 +43,51 @@ namespace ELVELIA.Tests
                 Find<Button>(frm, "btnCancel").PerformClick();
                 Assert.Equal(DialogResult.Cancel, frm.DialogResult);
                 Assert.False(frm.Visible);
+            }
+        }
+
+        /// <summary>
+        /// The address entered on the intro page is the one connected to. When the receiver is
+        /// unreachable as an install page opens, Back and Cancel come back.
+        /// </summary>
+        [Fact]
+        public void EnteredAddressIsTakenAndAnUnreachableReceiverLetsTheUserGoBack()
+        {
+            Receiver.Start();
+            Common.IpAddress = Receiver.Unreachable;
+            try
+            {
+                using (BaWizzard frm = new BaWizzard(Path.Combine(Application.StartupPath, "barry-allen-current.tar.gz")))
+                {
+                    frm.Show();
+                    Button back = Find<Button>(frm, "btnBack");
+                    Button next = Find<Button>(frm, "btnNext");
+                    Button cancel = Find<Button>(frm, "btnCancel");
+                    Find<TextBox>(frm, "txtIpAddress").Text = "127.0.0.1";
+                    Assert.Empty(Answer(() => next.PerformClick()));
+                    ListView devices = Find<ListView>(frm, "lvBoxDevices");
+                    Assert.NotEmpty(devices.Items);
+                    devices.Items[0].Selected = true;
+
+                    Common.IpAddress = Receiver.Unreachable;
+                    List<string> boxes = Answer(() => next.PerformClick());
+                    Assert.StartsWith("Telnet: Keine Telnet-Verbindung", Assert.Single(boxes));
+                    Assert.True(Find<WizardPage>(frm, "wpFtpCopyInstall").Visible);
+                    Assert.True(back.Enabled);
+                    Assert.True(cancel.Enabled);
+                    back.PerformClick();
+                    Assert.True(Find<WizardPage>(frm, "wpFtpDevices").Visible);
+                    Assert.True(next.Enabled);
+
+                    // The stick's install page.
+                    Assert.Single(Answer(() => Call(frm, "wpStickInstall_ShowFromNext", frm, EventArgs.Empty)));
+                    Assert.True(back.Enabled);
+                    Assert.True(cancel.Enabled);
+                }
+            }
+            finally
+            {
+                Common.IpAddress = "127.0.0.1";
             }
         }
 
