@@ -487,9 +487,10 @@ namespace ELVELIA {
         }
 
         /// <summary>
-        /// The last visible partition always gets the total minus the sum of the others.
+        /// The last visible partition always gets the total minus the sum of the others. Returns
+        /// false when that leaves it no room.
         /// </summary>
-        private void CalcPartSize() {
+        private bool CalcPartSize() {
             int count = (int)numPartitionCount.Value;
             int size = 0;
 
@@ -505,18 +506,14 @@ namespace ELVELIA {
             } catch {
                 MessageBox.Show(Common.GetLanguageText("PartitionForm", "MsgPartitionTooLarge", "Partition zu groß!"), this.Text,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
             }
+            return true;
         }
 
         private void btnOk_Click(object sender, EventArgs e) {
-            // The last partition must keep at least 1 MB of the total.
-            int size = 0;
-            for (int i = 0; i < numPartitionCount.Value - 1; i++) {
-                size += (int)numPSize[i].Value;
-            }
-            if (size >= _totalMb) {
-                MessageBox.Show(Common.GetLanguageText("PartitionForm", "MsgPartitionTooLarge", "Partition zu groß!"), this.Text,
-                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            // The sizes are checked again: the last partition must keep at least 1 MB.
+            if (!CalcPartSize()) {
                 return;
             }
 

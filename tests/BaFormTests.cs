@@ -75,8 +75,7 @@ namespace ELVELIA.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
                 File.WriteAllText(path, file.Substring(file.IndexOf('=') + 1));
             }
-            Process p = Process.Start("/bin/sh", string.Format("-c \"cd '{0}' && chmod -R 755 . && tar c{1}f '../{2}' .\"", dir, name.EndsWith(".gz") ? "z" : "", name));
-            p.WaitForExit();
+            Host(string.Format("cd '{0}' && chmod -R 755 . && tar c{1}f '../{2}' .", dir, name.EndsWith(".gz") ? "z" : "", name));
             return Path.Combine(_tmp, name);
         }
 
