@@ -68,11 +68,9 @@ namespace ELVELIA
         /// </summary>
         private void btnDoFlash_Click(object sender, EventArgs e)
         {
-            var btn1 = this.btnDoFlash;
-            var btn2 = this.btnImageBrowse;
             // Controls are disabled because the DoEvents calls pump clicks while this handler
             // runs.
-            this.txtImageFile.Enabled = btn2.Enabled = btn1.Enabled = false;
+            this.txtImageFile.Enabled = btnImageBrowse.Enabled = btnDoFlash.Enabled = false;
             this.txtStatus.Text = "";
             Application.DoEvents();
 
@@ -80,7 +78,7 @@ namespace ELVELIA
             var tn = Common.GetTelnetConnection();
             if (tn == null)
             {
-                this.txtImageFile.Enabled = btn2.Enabled = btn1.Enabled = true;
+                this.txtImageFile.Enabled = btnImageBrowse.Enabled = btnDoFlash.Enabled = true;
                 return;
             }
 
@@ -129,9 +127,7 @@ namespace ELVELIA
                     AddStatus(Common.GetLanguageText("FlashForm", "ErrorBadLayout", "Unsupported partition layout. Canceled!"));
                     tn.Disconnect();
 
-                    var btn1a = this.btnDoFlash;
-                    var btn2a = this.btnImageBrowse;
-                    this.txtImageFile.Enabled = btn2a.Enabled = btn1a.Enabled = true;
+                    this.txtImageFile.Enabled = btnImageBrowse.Enabled = btnDoFlash.Enabled = true;
                     return;
                 }
             }
@@ -167,9 +163,7 @@ namespace ELVELIA
                     MessageBox.Show(Common.GetLanguageText("FlashForm", "ErrorNotInStandby", "Receiver is not in Standby with frontdisplay!"), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     tn.Disconnect();
 
-                    var btn1b = this.btnDoFlash;
-                    var btn2b = this.btnImageBrowse;
-                    this.txtImageFile.Enabled = btn2b.Enabled = btn1b.Enabled = true;
+                    this.txtImageFile.Enabled = btnImageBrowse.Enabled = btnDoFlash.Enabled = true;
                     return;
                 }
             }
@@ -189,7 +183,7 @@ namespace ELVELIA
             if (UploadFile(tn, Application.StartupPath + Common.DirSep + "flashhelper.app", "flashhelper.tar.gz") == false)
             {
                 tn.Disconnect();
-                this.txtImageFile.Enabled = btn2.Enabled = btn1.Enabled = true;
+                this.txtImageFile.Enabled = btnImageBrowse.Enabled = btnDoFlash.Enabled = true;
                 return;
             }
 
@@ -205,7 +199,7 @@ namespace ELVELIA
                 if (UploadFile(tn, _binFile, "image.bin") == false)
                 {
                     tn.Disconnect();
-                    this.txtImageFile.Enabled = btn2.Enabled = btn1.Enabled = true;
+                    this.txtImageFile.Enabled = btnImageBrowse.Enabled = btnDoFlash.Enabled = true;
                     return;
                 }
             }
@@ -214,7 +208,7 @@ namespace ELVELIA
                 if (UploadSplitted(tn, isOriginal) == false)
                 {
                     tn.Disconnect();
-                    this.txtImageFile.Enabled = btn2.Enabled = btn1.Enabled = true;
+                    this.txtImageFile.Enabled = btnImageBrowse.Enabled = btnDoFlash.Enabled = true;
                     return;
                 }
             }
@@ -247,7 +241,7 @@ namespace ELVELIA
             {
                 MessageBox.Show(Common.GetLanguageText("FlashForm", "ErrorBadMac", "MAC-Address can not be retreived!"), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 tn.Disconnect();
-                this.txtImageFile.Enabled = btn2.Enabled = btn1.Enabled = true;
+                this.txtImageFile.Enabled = btnImageBrowse.Enabled = btnDoFlash.Enabled = true;
                 return;
             }
             AddStatus(Common.GetLanguageText("FlashForm", "StatusGotHwAddr", "MAC-Address: ") + mac);
@@ -365,8 +359,7 @@ namespace ELVELIA
             }
 
             // btnDoFlash stays disabled; choosing an image again re-enables it.
-            var btn2c = this.btnImageBrowse;
-            this.txtImageFile.Enabled = btn2c.Enabled = true;
+            this.txtImageFile.Enabled = btnImageBrowse.Enabled = true;
         }
 
         /// <summary>

@@ -468,10 +468,8 @@ namespace ELVELIA {
 			bool okToFtp=true;
 			bool okFromFtp=true;
 
-			ListViewItem item;
 			if (lvLocal.SelectedItems.Count>0) {
-				foreach (object obj in lvLocal.SelectedItems) {
-					item=(ListViewItem)obj;
+				foreach (ListViewItem item in lvLocal.SelectedItems) {
 					// Uploads are allowed only when every selected local row is a file; the ".."
 					// row carries a DirectoryInfo and so blocks it.
 					if (item.Tag is DirectoryInfo || item.Tag is DriveInfo) {
@@ -484,8 +482,7 @@ namespace ELVELIA {
 			}
 
 			if (lvFtp.SelectedItems.Count>0 && btnLocalNewFolder.Enabled) {
-				foreach (object obj in lvFtp.SelectedItems) {
-					item=(ListViewItem)obj;
+				foreach (ListViewItem item in lvFtp.SelectedItems) {
 					// Downloads are blocked by any selected directory or link.
 					if (((FtpDirEntry)item.Tag).IsDirectory ||
 						((FtpDirEntry)item.Tag).EntryType=="l") {
