@@ -458,22 +458,12 @@ namespace ELVELIA {
         /// </summary>
         private void AdaptList() {
             int count = (int)numPartitionCount.Value;
-            Label l;
-            ComboBox c;
-            TextBox t;
-
             for (int i = 0; i < 4; i++) {
-                l = lblPNum[i];
-                c = cboPTyp[i];
-                t = txtPLbl[i];
-                numPSize[i].Visible = t.Visible = c.Visible = l.Visible = false;
+                numPSize[i].Visible = txtPLbl[i].Visible = cboPTyp[i].Visible = lblPNum[i].Visible = false;
             }
 
             for (int i = 0; i < count; i++) {
-                l = lblPNum[i];
-                c = cboPTyp[i];
-                t = txtPLbl[i];
-                numPSize[i].Visible = t.Visible = c.Visible = l.Visible = true;
+                numPSize[i].Visible = txtPLbl[i].Visible = cboPTyp[i].Visible = lblPNum[i].Visible = true;
                 if (i < (count - 1)) {
                     numPSize[i].Enabled = true;
                     // Integer division: 1000 MB over 3 partitions gives 333 each, and CalcPartSize
@@ -602,15 +592,15 @@ namespace ELVELIA {
             // must match the prompt sequence exactly or later answers land on the wrong question.
             con.SendAndWait("/tmp/busybox fdisk " + _device, "Command");
             con.SendMessage("o");
-            int sc = (int)numPartitionCount.Value;
-            for (int i = 0; i < sc; i++) {
+            int count = (int)numPartitionCount.Value;
+            for (int i = 0; i < count; i++) {
                 con.SendMessage("n");
                 con.SendMessage("p");
                 con.SendMessage((i + 1).ToString());
                 // The empty line accepts fdisk's default first sector, so each partition starts
                 // right after the previous one.
                 con.SendMessage("");
-                if (i < (sc - 1)) {
+                if (i < (count - 1)) {
                     // Every partition but the last gets an explicit size in MB; the last takes the
                     // default end, i.e. the rest of the disk, regardless of what its spinner
                     // shows.
@@ -621,7 +611,7 @@ namespace ELVELIA {
             }
 
             // change fstype if fat32
-            for (int i = 0; i < sc; i++) {
+            for (int i = 0; i < count; i++) {
                 // Index 2 is "vfat" in the list filled by the constructor; reordering those items
                 // changes which partitions get type c here and which mkfs branch runs below.
                 if (cboPTyp[i].SelectedIndex == 2) {
@@ -644,7 +634,7 @@ namespace ELVELIA {
             string part;
             string lbl;
             string fs;
-            for (int i = 0; i < sc; i++) {
+            for (int i = 0; i < count; i++) {
                 // Partition device names are the disk name plus a 1-based number, e.g. device
                 // "/dev/sda" and i = 1 gives "/dev/sda2".
                 part = _device + (i + 1).ToString();
