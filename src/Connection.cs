@@ -137,8 +137,7 @@ namespace ELVELIA {
 
         public int SendAndWait(string message, string waitFor, string breakCharacter) {
             SendMessage(message);
-            int WaitValue = WaitFor(waitFor, breakCharacter);
-            return WaitValue;
+            return WaitFor(waitFor, breakCharacter);
         }
 
         public string SessionLog {
@@ -153,21 +152,21 @@ namespace ELVELIA {
 
         public string FindStringBetween(string startingString, string endingString, string returnIfNotFound) {
             // Kinda hokey but works
-            int ttt = _fullLog.ToLower().IndexOf(startingString.ToLower());
-            if (ttt == -1) {
+            int start = _fullLog.ToLower().IndexOf(startingString.ToLower());
+            if (start == -1) {
                 return returnIfNotFound;
             }
 
             // The search for the end marker starts just after the start marker, so with a log
             // "ver: 1.2 OK", start "ver:" and end "OK", the result is "1.2".
-            ttt += startingString.Length;
+            start += startingString.Length;
 
-            int etc = _fullLog.ToLower().IndexOf(endingString.ToLower(), ttt);
-            if (etc == -1) {
+            int end = _fullLog.ToLower().IndexOf(endingString.ToLower(), start);
+            if (end == -1) {
                 return returnIfNotFound;
             }
 
-            return _fullLog.Substring(ttt, etc - ttt).Trim();
+            return _fullLog.Substring(start, end - start).Trim();
         }
 
     }

@@ -55,8 +55,8 @@ namespace ELVELIA
 
                 if (extraLogFile != null) {
                     if (level == LogLevel.Info) {
-                        using (StreamWriter sw3 = new StreamWriter(extraLogFile, true, Encoding.Default))
-                            sw3.WriteLine("{0}", msg);
+                        using (StreamWriter sw = new StreamWriter(extraLogFile, true, Encoding.Default))
+                            sw.WriteLine("{0}", msg);
                     }
 
                 }
@@ -70,8 +70,8 @@ namespace ELVELIA
                 // Each main log line starts with a timestamp such as "20240131 142501", followed
                 // by the module name and the message.
                 string s = DateTime.Now.ToString("yyyyMMdd HHmmss");
-                using (StreamWriter sw2 = new StreamWriter(logFile, true, Encoding.Default))
-                    sw2.WriteLine("{0} {1}: {2}", s, module, msg);
+                using (StreamWriter sw = new StreamWriter(logFile, true, Encoding.Default))
+                    sw.WriteLine("{0} {1}: {2}", s, module, msg);
             }
         }
 	}
