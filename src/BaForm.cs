@@ -295,14 +295,14 @@ namespace ELVELIA
             {
                 if (item.ImageIndex > 0)
                 {
-                    string dev = "", fs = "";
+                    string dev = "", deviceId = "";
                     bool assignUsb = false;
                     int mountDiff = 0;
                     string ripaddr = "";
                     string sipaddr = "";
                     string gw = "";
-                    ReadBootpConfig(item.Text, ref assignUsb, ref mountDiff, ref dev, ref fs, ref ripaddr, ref gw, ref sipaddr);
-                    item.SubItems[1].Text = string.Format("{0} ({1})", dev, fs);
+                    ReadBootpConfig(item.Text, ref assignUsb, ref mountDiff, ref dev, ref deviceId, ref ripaddr, ref sipaddr, ref gw);
+                    item.SubItems[1].Text = string.Format("{0} ({1})", dev, deviceId);
                 }
             }
             if (_activeImage != "Flash")
@@ -348,9 +348,8 @@ namespace ELVELIA
                 lblBaBytesFree.Text = "-";
             }
 
-            string stxt = Common.GetLanguageText("BaForm", "Bl2Status", "Not supported|BA not installed|Not installed|Not active|Active|Unknown status");
-            string[] sttxt = stxt.Split('|');
-            lblBl2Active.Text = sttxt[_bl2Status];
+            string[] bl2StatusTexts = Common.GetLanguageText("BaForm", "Bl2Status", "Not supported|BA not installed|Not installed|Not active|Active|Unknown status").Split('|');
+            lblBl2Active.Text = bl2StatusTexts[_bl2Status];
         }
         /****************************************************************/
         private void LoadImageListFromServer()
@@ -366,9 +365,9 @@ namespace ELVELIA
                 string[] names = flist.Split('\n');
                 foreach (string name in names)
                 {
-                    string nn = name.Replace("\r", "");
-                    if (nn.Length > 0)
-                        lvServerImages.Items.Add(new ListViewItem(nn, 11));
+                    string imageName = name.Replace("\r", "");
+                    if (imageName.Length > 0)
+                        lvServerImages.Items.Add(new ListViewItem(imageName, 11));
                 }
                 lvServerImages.Enabled = true;
             }
@@ -923,8 +922,8 @@ namespace ELVELIA
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             _tn.SetTimeout(180);
             bool swap = Common.SwapOn(_tn, _baRoot);             // swapfile aktivieren
-            string cmdlist = string.Format("\"{0}/ba/ba.sh\" copy booted Flashcopy", _baRoot);
-            string[] response = Common.GetTelnetResponseFromCommand(_tn, cmdlist);
+            string cmd = string.Format("\"{0}/ba/ba.sh\" copy booted Flashcopy", _baRoot);
+            string[] response = Common.GetTelnetResponseFromCommand(_tn, cmd);
             bool success = false;
             for (int i = 0; i < response.Length; i++)
             {
@@ -998,13 +997,13 @@ namespace ELVELIA
             }
             else
             {
-                string srcdev = "", srcfs = "";
+                string srcdev = "", srcDeviceId = "";
                 bool assignUsb = false;
                 int mountDiff = 0;
                 string ripaddr = "";
                 string sipaddr = "";
                 string gw = "";
-                ReadBootpConfig(srcImgName, ref assignUsb, ref mountDiff, ref srcdev, ref srcfs, ref ripaddr, ref sipaddr, ref gw);
+                ReadBootpConfig(srcImgName, ref assignUsb, ref mountDiff, ref srcdev, ref srcDeviceId, ref ripaddr, ref sipaddr, ref gw);
 
                 _tn.SendAndWait("mkdir /tmp/srctmp", "[ELVELIA] # ");
                 _tn.SendAndWait("mount " + srcdev + " /tmp/srctmp", "[ELVELIA] # ");
@@ -1021,7 +1020,7 @@ namespace ELVELIA
                 _tn.SendAndWait("mkdir \"" + _baRoot + "/ba/ba/" + imgName + "\"", "[ELVELIA] # ");
                 _tn.SendAndWait("cd \"" + _baRoot + "/ba/ba/" + imgName + "\"", "[ELVELIA] # ");
 
-                SaveBootpConfig(assignUsb, mountDiff, mountPart, srcfs, ripaddr, sipaddr, gw, "boot/uImage");
+                SaveBootpConfig(assignUsb, mountDiff, mountPart, srcDeviceId, ripaddr, sipaddr, gw, "boot/uImage");
                 success = true;
             }
             if (swap)
@@ -1082,13 +1081,13 @@ namespace ELVELIA
             }
             else
             {
-                string srcdev = "", srcfs = "";
+                string srcdev = "", srcDeviceId = "";
                 bool assignUsb = false;
                 int mountDiff = 0;
                 string ripaddr = "";
                 string sipaddr = "";
                 string gw = "";
-                ReadBootpConfig(imgName, ref assignUsb, ref mountDiff, ref srcdev, ref srcfs, ref ripaddr, ref gw, ref sipaddr);
+                ReadBootpConfig(imgName, ref assignUsb, ref mountDiff, ref srcdev, ref srcDeviceId, ref ripaddr, ref sipaddr, ref gw);
 
                 _tn.SendAndWait("mkdir /tmp/mnttmp", "[ELVELIA] # ");
                 _tn.SendAndWait("mount " + srcdev + " /tmp/mnttmp", "[ELVELIA] # ");

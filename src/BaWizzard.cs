@@ -261,9 +261,9 @@ namespace ELVELIA
 				wizBa.CancelEnabled = wizBa.BackEnabled = true;
 				return;
 			}
-			bool telnetFtp = Common.CheckIfFtpServerIsRunning(telnet);
+			bool ftpServerRunning = Common.CheckIfFtpServerIsRunning(telnet);
 
-			if (telnetFtp)
+			if (ftpServerRunning)
 			{
 				FtpConnection ftp = Common.GetFtpConnection();
 
@@ -471,7 +471,7 @@ namespace ELVELIA
 			}
 
 			bool telnetOk = false;
-			string[] response2;
+			string[] installResponse;
 			if (mdir.Length > 0)
 			{
 				telnet.SetTimeout(300);
@@ -487,16 +487,16 @@ namespace ELVELIA
 				{
 					telnet.SendAndWait("echo \"y\" > /tmp/yes", "[ELVELIA] # ");
 					telnet.SendAndWait("echo \"y\" >> /tmp/yes", "[ELVELIA] # ");
-					response2 = Common.GetTelnetResponseFromCommand(telnet, "./ba.sh install ext2 part < /tmp/yes");
+					installResponse = Common.GetTelnetResponseFromCommand(telnet, "./ba.sh install ext2 part < /tmp/yes");
 				}
 				else
 				{
-					response2 = Common.GetTelnetResponseFromCommand(telnet, "./ba.sh install");
+					installResponse = Common.GetTelnetResponseFromCommand(telnet, "./ba.sh install");
 				}
 
-				for (int i = 0; i < response2.Length; i++)
+				for (int i = 0; i < installResponse.Length; i++)
 				{
-					if (response2[i].IndexOf("Installation finished") >= 0)
+					if (installResponse[i].IndexOf("Installation finished") >= 0)
 					{
 						telnetOk = true;
 						break;
@@ -505,7 +505,7 @@ namespace ELVELIA
 			}
 			else
 			{
-				response2 = new string[] { Common.GetLanguageText("BaWizzard", "MsgNoStickFound", "USB Stick am Receiver nicht gefunden!") };
+				installResponse = new string[] { Common.GetLanguageText("BaWizzard", "MsgNoStickFound", "USB Stick am Receiver nicht gefunden!") };
 			}
 
 			telnet.Disconnect();
@@ -516,7 +516,7 @@ namespace ELVELIA
 
 			if (!telnetOk)
 			{
-				txtErrMsg.Text = string.Join("\r\n", response2);
+				txtErrMsg.Text = string.Join("\r\n", installResponse);
 				txtErrMsg.SelectionStart = txtErrMsg.SelectionLength = 0;
 				wizBa.NextTo(wpError);
 			}
