@@ -453,7 +453,7 @@ namespace ELVELIA
                 try
                 {
                     // Wenn vor Login etwas gemacht wird, kommt Ex
-                    string s = ftp.GetCurrentDirectory();
+                    ftp.GetCurrentDirectory();
                 }
                 catch
                 {
@@ -633,22 +633,22 @@ namespace ELVELIA
                 }
                 else
                 {
-                    foreach (string resps in resp)
+                    foreach (string mtdLine in resp)
                     {
                         // The check is > 0, not >= 0, so a match at the very start of a line is
                         // ignored; only the part after the device name counts.
-                        if (resps.IndexOf("fc0000") > 0)
+                        if (mtdLine.IndexOf("fc0000") > 0)
                         {
-                            string[] line = resps.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                            string[] fields = mtdLine.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                             // A /proc/mtd line starts with "mtdN:". Substring(3) drops "mtd" and
                             // the colon is removed, so "mtd5:" gives 5. Int32.Parse throws if the
                             // line does not follow that form.
-                            int flashCount = Int32.Parse(line[0].Substring(3).Replace(":", ""));
-                            ok = GetFlashImgStream(tn, ftp, fs, flashCount, "image");
+                            int imagePartNo = Int32.Parse(fields[0].Substring(3).Replace(":", ""));
+                            ok = GetFlashImgStream(tn, ftp, fs, imagePartNo, "image");
                             // Which partition holds btcf depends on where the single image
                             // partition sits. It is 4 when the image is on 5 or 7; otherwise it
                             // keeps the default of 7.
-                            if (flashCount == 5 || flashCount == 7)
+                            if (imagePartNo == 5 || imagePartNo == 7)
                                 btcfPartNo = 4;
                             break;
                         }
@@ -661,10 +661,10 @@ namespace ELVELIA
                 // into the .kim. If this read fails, cfg has no boot lines and the .kim is still
                 // written without them.
                 if (ok) ok = GetFlashImgStream(tn, ftp, ms, btcfPartNo, "btcf");
-                byte[] ba = ms.ToArray();
+                byte[] btcfData = ms.ToArray();
                 ms.Close();
 
-                string[] cfg = GetBlConfig(ba);
+                string[] cfg = GetBlConfig(btcfData);
 
                 StreamWriter sw = new StreamWriter(path + Common.DirSep + name + ".kim", false, Encoding.Default);
                 sw.WriteLine("[Image]");
@@ -799,10 +799,10 @@ namespace ELVELIA
             {
                 tn.SendAndWait("rm uboot.tar.gz", "[ELVELIA] # ");
                 tn.SendAndWait("sync", "[ELVELIA] # ");
-                string[] fv = resp[0].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] wcFields = resp[0].Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 // The install counts as done only when the unpacked file has exactly this size.
                 // Any other size leaves isOk false and the error message is shown.
-                if (fv[0] == "127496")
+                if (wcFields[0] == "127496")
                 {
                     try
                     {
@@ -1050,8 +1050,8 @@ namespace ELVELIA
             // The header must be exactly 16 bytes: "MARU" (4) + yyyyMMdd (8) + partitionName (4).
             // The copy loop takes 16 bytes, so a partitionName shorter than 4 chars throws
             // IndexOutOfRange, and a longer one is cut off.
-            string partName = String.Format("MARU{0:D4}{1:D2}{2:D2}{3}", DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day, partitionName);
-            byte[] partBytes = Encoding.ASCII.GetBytes(partName);
+            string header = String.Format("MARU{0:D4}{1:D2}{2:D2}{3}", DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day, partitionName);
+            byte[] headerBytes = Encoding.ASCII.GetBytes(header);
 
             // The whole partition dump is held in memory, 16 bytes of header first, then the data.
             int len = (int)br.BaseStream.Length;
@@ -1060,7 +1060,7 @@ namespace ELVELIA
 
             for (int j = 0; j < 16; j++)
             {
-                inp[j] = partBytes[j];
+                inp[j] = headerBytes[j];
             }
             br.Read(inp, 16, len);
 
@@ -1088,7 +1088,7 @@ namespace ELVELIA
             byte[] buffer = new byte[16];
             br.Read(buffer, 0, 16);
             UInt32 filecount = ToBigEndian(br.ReadUInt32());
-            for (int i = 0; (ulong)filecount > (ulong)i; i++)
+            for (int i = 0; i < filecount; i++)
             {
                 // GET HEADERINFO
                 byte[] buf = new byte[8];
@@ -1100,8 +1100,8 @@ namespace ELVELIA
                 System.Diagnostics.Debug.WriteLine("Len1: " + length1);
                 System.Diagnostics.Debug.WriteLine("Len2: " + length2);
                 // Read packed file data
-                byte[] buf2 = new byte[length2];
-                br.Read(buf2, 0, (int)length2);
+                byte[] packedData = new byte[length2];
+                br.Read(packedData, 0, (int)length2);
 
             }
             br.Close();
@@ -1173,10 +1173,10 @@ namespace ELVELIA
         /// </summary>
         private void AddToBuf(System.Collections.Generic.List<byte> buf, string val)
         {
-            byte[] val2 = Encoding.ASCII.GetBytes(val);
-            for (int i = 0; i < val2.Length; i++)
+            byte[] bytes = Encoding.ASCII.GetBytes(val);
+            for (int i = 0; i < bytes.Length; i++)
             {
-                buf.Add(val2[i]);
+                buf.Add(bytes[i]);
             }
             buf.Add(0); // Add 0 terminator
         }
