@@ -178,6 +178,19 @@ namespace ELVELIA
             Common.HideProgessDialog();
         }
         /****************************************************************/
+        /// <summary>
+        /// True when no telnet connection could be had; the cursor and the progress window are
+        /// then put back, as RefreshDisplay does, so the caller only has to return.
+        /// </summary>
+        private bool NoTelnetConnection()
+        {
+            if (_tn != null)
+                return false;
+            this.Cursor = Cursors.Default;
+            Common.HideProgessDialog();
+            return true;
+        }
+        /****************************************************************/
         private void Telnet_DataReceived(string dataReceived)
         {
             _log.Append(dataReceived.Replace('\0', ' '));
@@ -384,12 +397,8 @@ namespace ELVELIA
             this.Cursor = Cursors.WaitCursor;
             Application.DoEvents();
             _tn = Common.GetTelnetConnection();
-            if (_tn == null)
-            {
-                this.Cursor = Cursors.Default;
-                Common.HideProgessDialog();
+            if (NoTelnetConnection())
                 return;
-            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             string[] txt = Common.GetTelnetResponseFromCommand(_tn, "cat /tmp/ba.log");
             _tn.Disconnect();
@@ -421,12 +430,8 @@ namespace ELVELIA
             this.Cursor = Cursors.WaitCursor;
             Application.DoEvents();
             _tn = Common.GetTelnetConnection();
-            if (_tn == null)
-            {
-                this.Cursor = Cursors.Default;
-                Common.HideProgessDialog();
+            if (NoTelnetConnection())
                 return;
-            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             string[] response = Common.GetTelnetResponseFromCommand(_tn, "\"" + _baRoot + "/ba/ba.sh\" deinstall");
             bool success = false;
@@ -457,12 +462,8 @@ namespace ELVELIA
             this.Cursor = Cursors.WaitCursor;
             Application.DoEvents();
             _tn = Common.GetTelnetConnection();
-            if (_tn == null)
-            {
-                this.Cursor = Cursors.Default;
-                Common.HideProgessDialog();
+            if (NoTelnetConnection())
                 return;
-            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             string[] response = Common.GetTelnetResponseFromCommand(_tn, "\"" + _baRoot + "/ba/ba.sh\" patch");
             bool success = false;
@@ -505,12 +506,8 @@ namespace ELVELIA
             Application.DoEvents();
 
             _tn = Common.GetTelnetConnection();
-            if (_tn == null)
-            {
-                this.Cursor = Cursors.Default;
-                Common.HideProgessDialog();
+            if (NoTelnetConnection())
                 return;
-            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             PutBlConfigValue(_tn, 0, "bootcmd", "run ba2cmd; bootm a0040000");
             _tn.SendAndWait("sync", "[ELVELIA] # ");
@@ -530,12 +527,8 @@ namespace ELVELIA
             Application.DoEvents();
 
             _tn = Common.GetTelnetConnection();
-            if (_tn == null)
-            {
-                this.Cursor = Cursors.Default;
-                Common.HideProgessDialog();
+            if (NoTelnetConnection())
                 return;
-            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             PutBlConfigValue(_tn, 0, "bootcmd", "bootm a0040000");
             if (GetBlConfigValue(0, "baboot") != null)
@@ -585,12 +578,8 @@ namespace ELVELIA
             this.Cursor = Cursors.WaitCursor;
             Application.DoEvents();
             _tn = Common.GetTelnetConnection();
-            if (_tn == null)
-            {
-                this.Cursor = Cursors.Default;
-                Common.HideProgessDialog();
+            if (NoTelnetConnection())
                 return;
-            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             string[] response = Common.GetTelnetResponseFromCommand(_tn, "\"" + _baRoot + "/ba/ba.sh\" boot \"" + lvBoxImages.SelectedItems[0].Text + "\"");
             bool success = false;
@@ -629,12 +618,8 @@ namespace ELVELIA
                 this.Cursor = Cursors.WaitCursor;
                 Application.DoEvents();
                 _tn = Common.GetTelnetConnection();
-                if (_tn == null)
-                {
-                    this.Cursor = Cursors.Default;
-                    Common.HideProgessDialog();
+                if (NoTelnetConnection())
                     return;
-                }
                 _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
                 string cmd = string.Format("mv \"{0}/ba/ba/{1}\" \"{0}/ba/ba/{2}\"", _baRoot, oldName, newName);
                 string[] response = Common.GetTelnetResponseFromCommand(_tn, cmd);
@@ -670,12 +655,8 @@ namespace ELVELIA
             this.Cursor = Cursors.WaitCursor;
             Application.DoEvents();
             _tn = Common.GetTelnetConnection();
-            if (_tn == null)
-            {
-                this.Cursor = Cursors.Default;
-                Common.HideProgessDialog();
+            if (NoTelnetConnection())
                 return;
-            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             string cmd = string.Format("rm -r \"{0}/ba/ba/{1}\"", _baRoot, oldName);
             string[] response = Common.GetTelnetResponseFromCommand(_tn, cmd);
@@ -722,12 +703,8 @@ namespace ELVELIA
             this.Cursor = Cursors.WaitCursor;
             Application.DoEvents();
             _tn = Common.GetTelnetConnection();
-            if (_tn == null)
-            {
-                this.Cursor = Cursors.Default;
-                Common.HideProgessDialog();
+            if (NoTelnetConnection())
                 return;
-            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             _tn.SetTimeout(180);
             SettingsTmpClear();
@@ -762,12 +739,8 @@ namespace ELVELIA
             this.Cursor = Cursors.WaitCursor;
             Application.DoEvents();
             _tn = Common.GetTelnetConnection();
-            if (_tn == null)
-            {
-                this.Cursor = Cursors.Default;
-                Common.HideProgessDialog();
+            if (NoTelnetConnection())
                 return;
-            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             _tn.SetTimeout(180);
             SettingsTmpClear();
@@ -843,12 +816,8 @@ namespace ELVELIA
             this.Cursor = Cursors.WaitCursor;
             Application.DoEvents();
             _tn = Common.GetTelnetConnection();
-            if (_tn == null)
-            {
-                this.Cursor = Cursors.Default;
-                Common.HideProgessDialog();
+            if (NoTelnetConnection())
                 return;
-            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             _tn.SetTimeout(180);
             if (!Common.CheckIfFtpServerIsRunning(_tn))
@@ -913,12 +882,8 @@ namespace ELVELIA
             this.Cursor = Cursors.WaitCursor;
             Application.DoEvents();
             _tn = Common.GetTelnetConnection();
-            if (_tn == null)
-            {
-                this.Cursor = Cursors.Default;
-                Common.HideProgessDialog();
+            if (NoTelnetConnection())
                 return;
-            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             _tn.SetTimeout(180);
             bool swap = Common.SwapOn(_tn, _baRoot);             // swapfile aktivieren
@@ -972,12 +937,8 @@ namespace ELVELIA
             this.Cursor = Cursors.WaitCursor;
             Application.DoEvents();
             _tn = Common.GetTelnetConnection();
-            if (_tn == null)
-            {
-                this.Cursor = Cursors.Default;
-                Common.HideProgessDialog();
+            if (NoTelnetConnection())
                 return;
-            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             _tn.SetTimeout(300);
             bool swap = Common.SwapOn(_tn, _baRoot);             // swapfile aktivieren
@@ -1055,12 +1016,8 @@ namespace ELVELIA
             this.Cursor = Cursors.WaitCursor;
             Application.DoEvents();
             _tn = Common.GetTelnetConnection();
-            if (_tn == null)
-            {
-                this.Cursor = Cursors.Default;
-                Common.HideProgessDialog();
+            if (NoTelnetConnection())
                 return;
-            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             _tn.SetTimeout(900);
             bool swap = Common.SwapOn(_tn, _baRoot);             // swapfile aktivieren
@@ -1177,11 +1134,8 @@ namespace ELVELIA
 
             Common.ShowProgressDialog(Common.GetLanguageText("BaForm", "ProgressImageInstall", "Image installieren"));
             _tn = Common.GetTelnetConnection();
-            if (_tn == null)
-            {
-                Common.HideProgessDialog();
+            if (NoTelnetConnection())
                 return;
-            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             _tn.SetTimeout(600);
             if (!Common.CheckIfFtpServerIsRunning(_tn))
@@ -1356,11 +1310,8 @@ namespace ELVELIA
 
             Common.ShowProgressDialog(Common.GetLanguageText("BaForm", "ProgressImageInstall", "Image installieren"));
             _tn = Common.GetTelnetConnection();
-            if (_tn == null)
-            {
-                Common.HideProgessDialog();
+            if (NoTelnetConnection())
                 return;
-            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             _tn.SetTimeout(300);
             if (!Common.CheckIfFtpServerIsRunning(_tn))
@@ -1431,11 +1382,8 @@ namespace ELVELIA
         {
             Common.ShowProgressDialog(Common.GetLanguageText("BaForm", "ProgressBaUpdate", "Barry Allen updaten"));
             _tn = Common.GetTelnetConnection();
-            if (_tn == null)
-            {
-                Common.HideProgessDialog();
+            if (NoTelnetConnection())
                 return;
-            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             _tn.SetTimeout(300);
             if (!Common.CheckIfFtpServerIsRunning(_tn))
@@ -1469,11 +1417,8 @@ namespace ELVELIA
             string title = Common.GetLanguageText("BaForm", "ProgressBaBootmenu", "Bootmenu installieren");
             Common.ShowProgressDialog(title);
             _tn = Common.GetTelnetConnection();
-            if (_tn == null)
-            {
-                Common.HideProgessDialog();
+            if (NoTelnetConnection())
                 return;
-            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             _tn.SetTimeout(300);
             if (!Common.CheckIfFtpServerIsRunning(_tn))
@@ -1528,11 +1473,8 @@ namespace ELVELIA
             string title = Common.GetLanguageText("BaForm", "ProgressReadBootpConfig", "Konfiguration auslesen");
             Common.ShowProgressDialog(title);
             _tn = Common.GetTelnetConnection();
-            if (_tn == null)
-            {
-                Common.HideProgessDialog();
+            if (NoTelnetConnection())
                 return;
-            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             _tn.SetTimeout(300);
             string device = "";
@@ -1553,11 +1495,8 @@ namespace ELVELIA
             title = Common.GetLanguageText("BaForm", "ProgressSaveBootpConfig", "Konfiguration speichern");
             Common.ShowProgressDialog(title);
             _tn = Common.GetTelnetConnection();
-            if (_tn == null)
-            {
-                Common.HideProgessDialog();
+            if (NoTelnetConnection())
                 return;
-            }
             _tn.DataReceived += new TelnetConnection.DataReceivedDelegate(Telnet_DataReceived);
             _tn.SetTimeout(300);
             _tn.SendAndWait("cd \"" + _baRoot + "/ba/ba/" + bpi.ImageName + "\"", "[ELVELIA] # ");
